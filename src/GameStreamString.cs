@@ -1,0 +1,68 @@
+using System;
+using System.IO.Pipes;
+using System.Text;
+
+public class GameStreamString
+{
+	private NamedPipeServerStream ioStream;
+
+	private ASCIIEncoding streamEncoding;
+
+	public GameStreamString(NamedPipeServerStream ioStream)
+	{
+		this.ioStream = ioStream;
+		this.streamEncoding = new ASCIIEncoding();
+	}
+
+	public string ReadString()
+	{
+		string result;
+		if (!this.ioStream.CanRead)
+		{
+			result = "";
+		}
+		else
+		{
+			// A single Read of up to 10240 bytes. The whole buffer is decoded, so the text is
+			// padded with NUL characters, and a failed read returns only NULs.
+			byte[] array = new byte[10240];
+			try
+			{
+				this.ioStream.Read(array, 0, 10240);
+				this.ioStream.Flush();
+			}
+			catch (Exception)
+			{
+			}
+			result = this.streamEncoding.GetString(array);
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// Non-ASCII characters are encoded as '?'. The byte count is returned even when Write throws.
+	/// </summary>
+	public int WriteString(string outString)
+	{
+		int result;
+		if (!this.ioStream.CanWrite)
+		{
+			result = 0;
+		}
+		else
+		{
+			byte[] bytes = this.streamEncoding.GetBytes(outString);
+			int num = bytes.Length;
+			try
+			{
+				this.ioStream.Write(bytes, 0, num);
+				this.ioStream.Flush();
+			}
+			catch (Exception)
+			{
+			}
+			result = bytes.Length;
+		}
+		return result;
+	}
+}
