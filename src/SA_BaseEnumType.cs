@@ -463,3 +463,62 @@ using System.ComponentModel;
         [Browsable(false)]
         SAPSTT_COUNT,
     };
+
+    [TypeConverter(typeof(SLGEnumConverter))]
+    public enum SAItemType
+    {
+        [Description("武器")	] SAIT_WEAPON = 0,
+        [Description("防具")	] SAIT_ARMOUR,
+        [Description("饰品")	] SAIT_ACCESSORY,
+        [Description("道具")	] SAIT_OTHER,
+        [Browsable(false)]
+        SAIT_COUNT,
+    };
+
+    [TypeConverter(typeof(SLGEnumConverter))]
+    public enum SAAttributeType
+    {
+        [Description("无")	] SAAT_NONE = 0,
+        [Description("地")	] SAAT_EARTH,
+        [Description("水")	] SAAT_WATER,
+        [Description("火")	] SAAT_FIRE,
+        [Description("风")	] SAAT_WIND,
+        [Browsable(false)]
+        SAAT_COUNT,
+    };
+
+    [TypeConverter(typeof(SLGEnumConverter))]
+    public enum SAFieldStageType
+    {
+        [Description("全部")	] SAFST_ALL = 0,
+        [Description("战斗")	] SAFST_BATTLE,
+        [Description("非战斗")	] SAFST_FIELD,
+        [Browsable(false)]
+        SAFST_COUNT,
+    };
+
+    [TypeConverter(typeof(SLGEnumConverter))]
+    public enum SAItemRangeType
+    {
+        [Description("自己")	] SAIRT_MYSELF = 0,
+        [Description("单体")	] SAIRT_OTHER,
+        [Description("己方全体")	] SAIRT_ALLMYSIDE,
+        [Description("敌方全体")	] SAIRT_ALLOTHERSIDE,
+        [Description("全体")	] SAIRT_ALL,
+        [Browsable(false)]
+        SAIRT_COUNT,
+    };
+
+    [TypeConverter(typeof(SLGEnumConverter))]
+    public enum SABattleStatusType
+    {
+        [Description("无")	] SABST_NONE = 0,
+        [Description("毒")	] SABST_POISON,
+        [Description("麻痹")	] SABST_PARALYSIS,
+        [Description("睡眠")	] SABST_SLEEP,
+        [Description("石化")	] SABST_STONE,
+        [Description("酒醉")	] SABST_DRUNK,
+        [Description("混乱")	] SABST_CONFUSION,
+        [Browsable(false)]
+        SABST_COUNT,
+    };

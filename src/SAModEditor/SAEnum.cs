@@ -100,4 +100,14 @@ namespace SAModEditor
 		[Browsable(false)] GNWMBT_COUNT = 0x06
 	}
 	
+	[TypeConverter(typeof(SLGEnumConverter))]
+	public enum SAFamilyManorType
+	{
+		[Description("无")] SAFMT_NONE = -1,
+		[Description("庄园1")] SAFMT_MANOR0,
+		[Description("庄园2")] SAFMT_MANOR1,
+		[Description("庄园3")] SAFMT_MANOR2,
+		[Description("庄园4")] SAFMT_MANOR3,
+		[Browsable(false)] SAFMT_COUNT
+	}
 }
