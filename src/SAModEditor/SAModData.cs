@@ -1369,10 +1369,10 @@ namespace SAModEditor
                         node1.SetAttribute("luck2", data.luck2.ToString());
 
                     if (data.Charm1 != 0)
-                        node1.SetAttribute("Charm1", data.Charm1.ToString());
+                        node1.SetAttribute("charm1", data.Charm1.ToString());
 
                     if (data.Charm2 != 0)
-                        node1.SetAttribute("Charm2", data.Charm2.ToString());
+                        node1.SetAttribute("charm2", data.Charm2.ToString());
 
                     if (data.dodge1 != 0)
                         node1.SetAttribute("dodge1", data.dodge1.ToString());
@@ -1403,6 +1403,12 @@ namespace SAModEditor
 
                     if (data.weight != 0)
                         node1.SetAttribute("weight", data.weight.ToString());
+
+                    if (data.hit != 0)
+                        node1.SetAttribute("hit", data.hit.ToString());
+
+                    if (data.miss != 0)
+                        node1.SetAttribute("miss", data.miss.ToString());
 
                     if (data.poison1 != 0)
                         node1.SetAttribute("poison1", data.poison1.ToString());
