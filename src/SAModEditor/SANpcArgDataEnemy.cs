@@ -214,7 +214,7 @@ namespace SAModEditor
             xml.AppendChild(r);
             XmlElement e = xml.CreateElement("enemy");
             r.AppendChild(e);
-            SaveFieldInfo(typeof(SANpcArgDataEnemy), e, this, new SANpcArgDataChangeEvent());
+            SaveFieldInfo(typeof(SANpcArgDataEnemy), e, this, new SANpcArgDataEnemy());
             e.SetAttribute("warpMap", warp.mapID.ToString());
             e.SetAttribute("warpX", warp.x.ToString());
             e.SetAttribute("warpY", warp.y.ToString());

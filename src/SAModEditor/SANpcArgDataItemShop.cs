@@ -151,7 +151,7 @@ namespace SAModEditor
 
             XmlElement xmlEventLast = doc.CreateElement("itemShop");
             root.AppendChild(xmlEventLast);
-            SaveFieldInfo(typeof(SANpcArgDataItemShop), xmlEventLast, this, new SANpcArgDataChangeEvent());
+            SaveFieldInfo(typeof(SANpcArgDataItemShop), xmlEventLast, this, new SANpcArgDataItemShop());
             {
                 XmlElement item = doc.CreateElement("itemList");
                 xmlEventLast.AppendChild(item);

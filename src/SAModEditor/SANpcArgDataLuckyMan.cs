@@ -46,8 +46,7 @@ namespace SAModEditor
             doc.AppendChild(root);
             XmlElement elem = doc.CreateElement("luckyMan");
             root.AppendChild(elem);
-            // The defaults instance here is a change-event object, not a luck-reading one.
-            SaveFieldInfo(typeof(SANpcArgDataLuckyMan), elem, this, new SANpcArgDataChangeEvent());
+            SaveFieldInfo(typeof(SANpcArgDataLuckyMan), elem, this, new SANpcArgDataLuckyMan());
             for (int i = 0; i < luckyMsg.Count; i++)
                 elem.SetAttribute("luckyMsg" + i, luckyMsg[i].ToString());
             doc.Save(path);

@@ -32,8 +32,7 @@ namespace SAModEditor
             doc.AppendChild(root);
             XmlElement elem = doc.CreateElement("manorsMan");
             root.AppendChild(elem);
-            // A change-event instance is passed as the defaults object, as in the sibling classes.
-            SaveFieldInfo(typeof(SANpcArgDataManorsMan), elem, this, new SANpcArgDataChangeEvent());
+            SaveFieldInfo(typeof(SANpcArgDataManorsMan), elem, this, new SANpcArgDataManorsMan());
             doc.Save(path);
         }
 

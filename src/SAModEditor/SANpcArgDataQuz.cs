@@ -39,7 +39,7 @@ namespace SAModEditor
             doc.AppendChild(root);
             XmlElement elem = doc.CreateElement("quiz");
             root.AppendChild(elem);
-            SaveFieldInfo(typeof(SANpcArgDataQuz), elem, this, new SANpcArgDataChangeEvent());
+            SaveFieldInfo(typeof(SANpcArgDataQuz), elem, this, new SANpcArgDataQuz());
             XmlElement w = doc.CreateElement("warp");
             elem.AppendChild(w);
             for (int i = 0; i < warp.Count; i++)

@@ -47,7 +47,7 @@ namespace SAModEditor
             root.AppendChild(xmlEventLast);
             // Base class writes the simple fields first; born and getItem are written by hand
             // below as child elements.
-            SaveFieldInfo(typeof(SANpcArgDataSavePoint), xmlEventLast, this, new SANpcArgDataChangeEvent());
+            SaveFieldInfo(typeof(SANpcArgDataSavePoint), xmlEventLast, this, new SANpcArgDataSavePoint());
             {
                 XmlElement set = doc.CreateElement("born");
                 xmlEventLast.AppendChild(set);

@@ -22,7 +22,7 @@ namespace SAModEditor
 
             XmlElement xmlEventLast = doc.CreateElement("signboard");
             root.AppendChild(xmlEventLast);
-            SaveFieldInfo(typeof(SANpcArgDataSignboard), xmlEventLast, this, new SANpcArgDataChangeEvent());
+            SaveFieldInfo(typeof(SANpcArgDataSignboard), xmlEventLast, this, new SANpcArgDataSignboard());
 
             doc.Save(path);
         }

@@ -198,7 +198,7 @@ namespace SAModEditor
             doc.AppendChild(root);
             XmlElement elem = doc.CreateElement("transMan");
             root.AppendChild(elem);
-            SaveFieldInfo(typeof(SANpcArgDataTransMan), elem, this, new SANpcArgDataChangeEvent());
+            SaveFieldInfo(typeof(SANpcArgDataTransMan), elem, this, new SANpcArgDataTransMan());
             for (int i = 0; i < trans.Count; i++)
             {
                 XmlElement e = doc.CreateElement("trans");

@@ -166,7 +166,7 @@ namespace SAModEditor
 
             XmlElement xml = doc.CreateElement("windowMan");
             root.AppendChild(xml);
-            SaveFieldInfo(typeof(SANpcArgDataWindowMan), xml, this, new SANpcArgDataChangeEvent());
+            SaveFieldInfo(typeof(SANpcArgDataWindowMan), xml, this, new SANpcArgDataWindowMan());
             for (int i = 0; i < win.Count; i++)
             {
                 XmlElement xmlWin = doc.CreateElement("win");

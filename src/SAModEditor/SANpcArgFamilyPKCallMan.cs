@@ -70,7 +70,7 @@ namespace SAModEditor
             xml.AppendChild(r);
             XmlElement e = xml.CreateElement("fmPKCallMan");
             r.AppendChild(e);
-            SaveFieldInfo(typeof(SANpcArgFamilyPKCallMan), e, this, new SANpcArgDataChangeEvent());
+            SaveFieldInfo(typeof(SANpcArgFamilyPKCallMan), e, this, new SANpcArgFamilyPKCallMan());
             XmlElement e2 = xml.CreateElement("warp");
             e.AppendChild(e2);
             e2.SetAttribute("map", warp.mapID.ToString());

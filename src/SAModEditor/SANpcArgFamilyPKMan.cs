@@ -63,7 +63,7 @@ namespace SAModEditor
             xml.AppendChild(r);
             XmlElement e = xml.CreateElement("fmPKMan");
             r.AppendChild(e);
-            SaveFieldInfo(typeof(SANpcArgFamilyPKMan), e, this, new SANpcArgDataChangeEvent());
+            SaveFieldInfo(typeof(SANpcArgFamilyPKMan), e, this, new SANpcArgFamilyPKMan());
             XmlElement e2 = xml.CreateElement("warp");
             e.AppendChild(e2);
             e2.SetAttribute("map", warp.mapID.ToString());

@@ -113,7 +113,7 @@ namespace SAModEditor
             xml.AppendChild(r);
             XmlElement e = xml.CreateElement("fmWarpMan");
             r.AppendChild(e);
-            SaveFieldInfo(typeof(SANpcArgFamilyWarpMan), e, this, new SANpcArgDataChangeEvent());
+            SaveFieldInfo(typeof(SANpcArgFamilyWarpMan), e, this, new SANpcArgFamilyWarpMan());
             XmlElement e2 = xml.CreateElement("warp0");
             e.AppendChild(e2);
             e2.SetAttribute("map", warp0.mapID.ToString());

@@ -36,7 +36,7 @@ namespace SAModEditor
             elem.AppendChild(xmlJanKen);
             // Reflection covers the public fields of this type. The warp is also written
             // explicitly below as map, x and y attributes, which Load reads back.
-            SaveFieldInfo(typeof(SANpcArgDataJanKen), xmlJanKen, this, new SANpcArgDataChangeEvent());
+            SaveFieldInfo(typeof(SANpcArgDataJanKen), xmlJanKen, this, new SANpcArgDataJanKen());
 
             XmlElement xmlWarp = xmlDoc.CreateElement("winWarp");
             elem.AppendChild(xmlWarp);
@@ -139,7 +139,7 @@ namespace SAModEditor
             XmlElement xmlDate = xmlDoc.CreateElement("timeMan");
             elem.AppendChild(xmlDate);
 
-            SaveFieldInfo(typeof(SANpcArgDataTimeMan), xmlDate, this, new SANpcArgDataChangeEvent());
+            SaveFieldInfo(typeof(SANpcArgDataTimeMan), xmlDate, this, new SANpcArgDataTimeMan());
 
             xmlDoc.Save(path);
         }
@@ -230,7 +230,7 @@ namespace SAModEditor
             XmlElement xmlArea = xmlDoc.CreateElement("scheduleMan");
             elem.AppendChild(xmlArea);
 
-            SaveFieldInfo(typeof(SANpcArgDataScheduleMan), xmlArea, this, new SANpcArgDataChangeEvent());
+            SaveFieldInfo(typeof(SANpcArgDataScheduleMan), xmlArea, this, new SANpcArgDataScheduleMan());
 
             xmlDoc.Save(path);
         }
@@ -597,7 +597,7 @@ namespace SAModEditor
             XmlElement xmlPetShop = xmlDoc.CreateElement("petShop");
             elem.AppendChild(xmlPetShop);
 
-            SaveFieldInfo(typeof(SANpcArgDataPetShop), xmlPetShop, this, new SANpcArgDataChangeEvent());
+            SaveFieldInfo(typeof(SANpcArgDataPetShop), xmlPetShop, this, new SANpcArgDataPetShop());
 
             xmlDoc.Save(path);
         }
@@ -671,7 +671,7 @@ namespace SAModEditor
             XmlElement xmlPetShop = xmlDoc.CreateElement("petShop");
             elem.AppendChild(xmlPetShop);
 
-            SaveFieldInfo(typeof(SANpcArgDataPetRace), xmlPetShop, this, new SANpcArgDataChangeEvent());
+            SaveFieldInfo(typeof(SANpcArgDataPetRace), xmlPetShop, this, new SANpcArgDataPetRace());
 
             // Each cell becomes an indexed attribute pair. For example, two cells give x0, y0, x1
             // and y1 on the one element.
@@ -790,7 +790,7 @@ namespace SAModEditor
             XmlElement xmlPKCall = xmlDoc.CreateElement("pkCall");
             elem.AppendChild(xmlPKCall);
 
-            SaveFieldInfo(typeof(SANpcArgDataPKCall), xmlPKCall, this, new SANpcArgDataChangeEvent());
+            SaveFieldInfo(typeof(SANpcArgDataPKCall), xmlPKCall, this, new SANpcArgDataPKCall());
 
             xmlDoc.Save(path);
         }
@@ -916,7 +916,7 @@ namespace SAModEditor
 
             XmlElement xmlPK = xmlDoc.CreateElement("pkWarp");
             elem.AppendChild(xmlPK);
-            SaveFieldInfo(typeof(SANpcArgDataPKWarp), xmlPK, this, new SANpcArgDataChangeEvent());
+            SaveFieldInfo(typeof(SANpcArgDataPKWarp), xmlPK, this, new SANpcArgDataPKWarp());
             // Load reads these six attribute names back, so they must match it exactly.
             xmlPK.SetAttribute("map0", warp1.mapID.ToString());
             xmlPK.SetAttribute("x0", warp1.x.ToString());
@@ -1019,7 +1019,7 @@ namespace SAModEditor
 
             XmlElement xmlPK = xmlDoc.CreateElement("pk");
             elem.AppendChild(xmlPK);
-            SaveFieldInfo(typeof(SANpcArgDataPK), xmlPK, this, new SANpcArgDataChangeEvent());
+            SaveFieldInfo(typeof(SANpcArgDataPK), xmlPK, this, new SANpcArgDataPK());
             xmlPK.SetAttribute("map", warp.mapID.ToString());
             xmlPK.SetAttribute("x", warp.x.ToString());
             xmlPK.SetAttribute("y", warp.y.ToString());
@@ -1081,7 +1081,7 @@ namespace SAModEditor
 
             XmlElement xmlMan = xmlDoc.CreateElement("man");
             elem.AppendChild(xmlMan);
-            SaveFieldInfo(typeof(SANpcArgDataMan), xmlMan, this, new SANpcArgDataChangeEvent());
+            SaveFieldInfo(typeof(SANpcArgDataMan), xmlMan, this, new SANpcArgDataMan());
 
             xmlDoc.Save(path);
         }
@@ -1143,7 +1143,7 @@ namespace SAModEditor
             XmlElement xmlNewNpc = xmlDoc.CreateElement("newNpcMan");
             elem.AppendChild(xmlNewNpc);
 
-            SaveFieldInfo(typeof(SANpcArgDataNewNpcMan), xmlNewNpc, this, new SANpcArgDataChangeEvent());
+            SaveFieldInfo(typeof(SANpcArgDataNewNpcMan), xmlNewNpc, this, new SANpcArgDataNewNpcMan());
 
             xmlDoc.Save(path);
         }
@@ -1215,7 +1215,7 @@ namespace SAModEditor
 
             XmlElement xmlPetFusion = xmlDoc.CreateElement("petFusion");
             elem.AppendChild(xmlPetFusion);
-            SaveFieldInfo(typeof(SANpcArgDataPetFusion), xmlPetFusion, this, new SANpcArgDataChangeEvent());
+            SaveFieldInfo(typeof(SANpcArgDataPetFusion), xmlPetFusion, this, new SANpcArgDataPetFusion());
 
             xmlDoc.Save(path);
         }
