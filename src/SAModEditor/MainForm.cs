@@ -47,6 +47,7 @@ namespace SAModEditor
             ToolStripMenuItem file = new ToolStripMenuItem("文件");
             file.DropDownItems.Add("打开", null, (s, e) => Open());
             file.DropDownItems.Add("保存", null, (s, e) => SAModData.SaveAllData());
+            file.DropDownItems.Add("打开NPC", null, (s, e) => OpenNpc());
             menu.Items.Add(file);
             MainMenuStrip = menu;
 
@@ -65,15 +66,34 @@ namespace SAModEditor
             typeof(SAModData).GetField("edited" + tables[tableBox.SelectedIndex]).SetValue(null, true);
         }
 
-        private void Open()
+        /// <summary>
+        /// Asks for an XML file and returns its path, or null when the dialog is cancelled.
+        /// </summary>
+        private string AskXmlFile()
         {
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.Filter = "XML|*.xml";
-            if (dialog.ShowDialog(this) != DialogResult.OK)
+            return dialog.ShowDialog(this) == DialogResult.OK ? dialog.FileName : null;
+        }
+
+        private void Open()
+        {
+            string file = AskXmlFile();
+            if (file == null)
                 return;
-            SAModData.LoadModInfo(dialog.FileName);
+            SAModData.LoadModInfo(file);
             Text = "SAModEditor - " + SAModData.modInfo.name;
             ShowTable();
+        }
+
+        private void OpenNpc()
+        {
+            string file = AskXmlFile();
+            if (file == null)
+                return;
+            SANpc npc = new SANpc();
+            npc.Load(file);
+            new NpcForm(npc, file).Show(this);
         }
 
         private void ShowTable()

@@ -10,6 +10,34 @@ namespace SAModEditor
         public SANpcArgData arg;
         public Type argType;
 
+        /// <summary>
+        /// Reads the create record from root/create of the NPC file at path, whose attributes are
+        /// SANpcCreate's field names, then the .arg settings beside it.
+        /// </summary>
+        public void Load(string path)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.Load(path);
+            SAModData.LoadFieldInfo(typeof(SANpcCreate), doc.SelectSingleNode("root/create"), create);
+            LoadArg(path);
+        }
+
+        /// <summary>
+        /// Writes the create record to root/create, leaving out the fields that hold their
+        /// default, as the .arg files do, then saves the .arg settings.
+        /// </summary>
+        public void Save(string path)
+        {
+            XmlDocument doc = new XmlDocument();
+            XmlElement root = doc.CreateElement("root");
+            doc.AppendChild(root);
+            XmlElement node = doc.CreateElement("create");
+            root.AppendChild(node);
+            new SANpcArgData().SaveFieldInfo(typeof(SANpcCreate), node, create, new SANpcCreate());
+            doc.Save(path);
+            SaveArg(path);
+        }
+
         public void SaveArg(string path)
         {
             // Backslashes become slashes first so that Windows paths split on "Npc/" too.
@@ -143,8 +171,8 @@ namespace SAModEditor
                     argType = typeof(SANpcArgData);
                     break;
                 case SANpcType.SANT_LUCKYMAN:
-                    arg = new SANpcArgData();
-                    argType = typeof(SANpcArgData);
+                    arg = new SANpcArgDataLuckyMan();
+                    argType = typeof(SANpcArgDataLuckyMan);
                     break;
                 case SANpcType.SANT_FAMILYMAN:
                     // SANT_FAMILYMAN uses the same settings class as SANT_WINDOWMAN.
@@ -258,9 +286,8 @@ namespace SAModEditor
                     argType = typeof(SANpcArgFamilyPKCallMan);
                     break;
                 case SANpcType.SANT_FMPKMAN:
-                    // SANT_FMPKMAN uses the same settings class as SANT_FMPKCALLMAN.
-                    arg = new SANpcArgFamilyPKCallMan();
-                    argType = typeof(SANpcArgFamilyPKCallMan);
+                    arg = new SANpcArgFamilyPKMan();
+                    argType = typeof(SANpcArgFamilyPKMan);
                     break;
                 case SANpcType.SANT_FMWARPMAN:
                     arg = new SANpcArgFamilyWarpMan();
