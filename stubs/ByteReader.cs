@@ -18,7 +18,7 @@ public class ByteReader
 	/// </summary>
 	private string ReadLine()
 	{
-		if (this.buffer == null || this.offset >= this.buffer.Length)
+		if (this.offset >= this.buffer.Length)
 		{
 			return null;
 		}
