@@ -162,7 +162,7 @@ internal class GameDefine
 	}
 
 	/// <summary>
-	/// Parses as uint and then rejects anything above 255, so "300" returns false.
+	/// Parses as uint and then rejects anything above 255, so "300", "-1" and "a" return false.
 	/// </summary>
 	public static bool ParseByte(string str, out byte b)
 	{
@@ -176,8 +176,7 @@ internal class GameDefine
 		else
 		{
 			uint num = 0u;
-			uint.TryParse(str, out num);
-			bool flag2 = num > 255u;
+			bool flag2 = !uint.TryParse(str, out num) || num > 255u;
 			if (flag2)
 			{
 				result = false;
@@ -192,7 +191,7 @@ internal class GameDefine
 	}
 
 	/// <summary>
-	/// Parses as int and accepts only -128 to 127.
+	/// Parses as int and accepts only -128 to 127, so "a" returns false.
 	/// </summary>
 	public static bool ParseSByte(string str, out sbyte b)
 	{
@@ -206,8 +205,7 @@ internal class GameDefine
 		else
 		{
 			int num = 0;
-			int.TryParse(str, out num);
-			bool flag2 = num > 127 || num < -128;
+			bool flag2 = !int.TryParse(str, out num) || num > 127 || num < -128;
 			if (flag2)
 			{
 				result = false;

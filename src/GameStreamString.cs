@@ -23,24 +23,25 @@ public class GameStreamString
 		}
 		else
 		{
-			// A single Read of up to 10240 bytes. The whole buffer is decoded, so the text is
-			// padded with NUL characters, and a failed read returns only NULs.
+			// A single Read of up to 10240 bytes. Only the bytes read are decoded, so a failed
+			// read returns "".
 			byte[] array = new byte[10240];
+			int num = 0;
 			try
 			{
-				this.ioStream.Read(array, 0, 10240);
+				num = this.ioStream.Read(array, 0, 10240);
 				this.ioStream.Flush();
 			}
 			catch (Exception)
 			{
 			}
-			result = this.streamEncoding.GetString(array);
+			result = this.streamEncoding.GetString(array, 0, num);
 		}
 		return result;
 	}
 
 	/// <summary>
-	/// Non-ASCII characters are encoded as '?'. The byte count is returned even when Write throws.
+	/// Non-ASCII characters are encoded as '?'. A failed Write returns 0.
 	/// </summary>
 	public int WriteString(string outString)
 	{
@@ -60,8 +61,9 @@ public class GameStreamString
 			}
 			catch (Exception)
 			{
+				num = 0;
 			}
-			result = bytes.Length;
+			result = num;
 		}
 		return result;
 	}

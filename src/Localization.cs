@@ -15,6 +15,8 @@ public static class Localization
 
 	private static int languageIndex = -1;
 
+	private static string language = "Chinese";
+
 	public static string[] Languages
 	{
 		get
@@ -27,9 +29,10 @@ public static class Localization
 	{
 		get
 		{
-			// The getter is fixed to "Chinese", so LoadCSV preselects the column with that header.
-			// The setter reloads ./Localization.txt and then selects the given column.
-			return "Chinese";
+			// The getter gives the last language selected, "Chinese" until then, and LoadCSV
+			// preselects the column with that header. The setter reloads ./Localization.txt and then
+			// selects the given column.
+			return Localization.language;
 		}
 		set
 		{
@@ -62,15 +65,27 @@ public static class Localization
 		return result;
 	}
 
+	/// <summary>
+	/// Like the public overload, a missing or read-only ./Localization.txt yields false.
+	/// </summary>
 	private static bool LoadDictionary()
 	{
-		FileStream fileStream = System.IO.File.Open("./Localization.txt", FileMode.Open, FileAccess.ReadWrite);
-		byte[] array = new byte[fileStream.Length];
-		fileStream.Read(array, 0, (int)fileStream.Length);
-		fileStream.Close();
-		fileStream.Dispose();
-		bool flag = Localization.LoadCSV(array);
-		return flag;
+		bool result;
+		try
+		{
+			FileStream fileStream = System.IO.File.Open("./Localization.txt", FileMode.Open, FileAccess.ReadWrite);
+			byte[] array = new byte[fileStream.Length];
+			fileStream.Read(array, 0, (int)fileStream.Length);
+			fileStream.Close();
+			fileStream.Dispose();
+			bool flag = Localization.LoadCSV(array);
+			result = flag;
+		}
+		catch (Exception)
+		{
+			result = false;
+		}
+		return result;
 	}
 
 	private static bool LoadAndSelect(string value)
@@ -116,7 +131,7 @@ public static class Localization
 			}
 			else
 			{
-				// Dropping KEY makes header index i the same as language index i.
+				// Dropping KEY makes header index i the index of cell i + 1 in each row.
 				betterList.RemoveAt(0);
 				Dictionary<string, int> dictionary = new Dictionary<string, int>();
 				for (int i = 0; i < Localization.languages.Length; i++)
@@ -136,7 +151,7 @@ public static class Localization
 					bool flag4 = !string.IsNullOrEmpty(betterList2[0]);
 					if (flag4)
 					{
-						Localization.AddCSV(betterList2, dictionary);
+						Localization.AddCSV(betterList2, betterList, dictionary);
 					}
 				}
 				result = true;
@@ -212,7 +227,7 @@ public static class Localization
 					bool flag5 = !string.IsNullOrEmpty(betterList2[0]);
 					if (flag5)
 					{
-						Localization.AddCSV(betterList2, dictionary);
+						Localization.AddCSV(betterList2, betterList, dictionary);
 					}
 				}
 				result = true;
@@ -224,7 +239,7 @@ public static class Localization
 	/// <summary>
 	/// Rows holding only a key are ignored. A later row with the same key replaces the earlier one.
 	/// </summary>
-	private static void AddCSV(BetterList<string> newValues, Dictionary<string, int> languageIndices)
+	private static void AddCSV(BetterList<string> newValues, BetterList<string> header, Dictionary<string, int> languageIndices)
 	{
 		bool flag = newValues.size < 2;
 		if (!flag)
@@ -233,7 +248,7 @@ public static class Localization
 			bool flag2 = string.IsNullOrEmpty(text);
 			if (!flag2)
 			{
-				List<string> list = Localization.ExtractStrings(newValues, languageIndices);
+				List<string> list = Localization.ExtractStrings(newValues, header, languageIndices);
 				bool flag3 = Localization.dictionary.ContainsKey(text);
 				if (flag3)
 				{
@@ -254,15 +269,25 @@ public static class Localization
 	}
 
 	/// <summary>
-	/// Copies the cells after the key in file order. A row shorter than the header yields a shorter
-	/// list, which Get and Set guard against.
+	/// Puts each cell after the key at the index of the language that heads its column in the
+	/// file's own header, so a merged file may order its columns differently. Languages that it
+	/// lacks before one that it has get the key. A row shorter than the header yields a shorter
+	/// list, which Get and Set guard against, and cells past the header are dropped.
 	/// </summary>
-	private static List<string> ExtractStrings(BetterList<string> added, Dictionary<string, int> languageIndices)
+	private static List<string> ExtractStrings(BetterList<string> added, BetterList<string> header, Dictionary<string, int> languageIndices)
 	{
 		List<string> list = new List<string>();
-		for (int i = 1; i < added.size; i++)
+		int index;
+		for (int i = 1; i < added.size && i <= header.size; i++)
 		{
-			list.Add(added[i]);
+			if (languageIndices.TryGetValue(header[i - 1], out index))
+			{
+				while (list.Count <= index)
+				{
+					list.Add(added[0]);
+				}
+				list[index] = added[i];
+			}
 		}
 		return list;
 	}
@@ -288,6 +313,7 @@ public static class Localization
 				if (flag2)
 				{
 					Localization.languageIndex = num;
+					Localization.language = language;
 					return true;
 				}
 				num++;
@@ -299,26 +325,34 @@ public static class Localization
 
 	/// <summary>
 	/// Rewrites ./Localization.txt as UTF-8 with a byte order mark. Rows follow dictionary
-	/// enumeration order and cells are joined with plain commas.
+	/// enumeration order and cells are joined with commas, quoted where ReadCSV needs it.
 	/// </summary>
 	public static void Save()
 	{
 		string text = "KEY";
 		for (int i = 0; i < Localization.languages.Length; i++)
 		{
-			text = text + "," + Localization.languages[i];
+			text = text + "," + Localization.Quote(Localization.languages[i]);
 		}
 		text += "\r\n";
 		foreach (KeyValuePair<string, List<string>> keyValuePair in Localization.dictionary)
 		{
-			text += keyValuePair.Key;
+			text += Localization.Quote(keyValuePair.Key);
 			for (int j = 0; j < keyValuePair.Value.Count; j++)
 			{
-				text = text + "," + keyValuePair.Value[j];
+				text = text + "," + Localization.Quote(keyValuePair.Value[j]);
 			}
 			text += "\r\n";
 		}
 		File.WriteAllText("./Localization.txt", text, Encoding.UTF8);
+	}
+
+	/// <summary>
+	/// Puts a cell holding a comma, a quote or a line break in quotes, with each quote doubled.
+	/// </summary>
+	private static string Quote(string cell)
+	{
+		return cell.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0 ? cell : "\"" + cell.Replace("\"", "\"\"") + "\"";
 	}
 
 	/// <summary>

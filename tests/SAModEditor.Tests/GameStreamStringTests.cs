@@ -21,7 +21,7 @@ namespace SAModEditor.Tests
 
                 byte[] hello = Encoding.ASCII.GetBytes("hello");
                 client.Write(hello, 0, hello.Length);
-                Assert.Equal("hello", stream.ReadString().TrimEnd('\0'));
+                Assert.Equal("hello", stream.ReadString());
 
                 Assert.Equal(4, stream.WriteString("pong"));
                 byte[] buffer = new byte[4];

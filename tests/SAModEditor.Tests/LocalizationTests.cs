@@ -25,6 +25,10 @@ namespace SAModEditor.Tests
             Assert.Equal("Fallback", Localization.Get("empty"));
             Assert.Equal("say \"hi\"", Localization.Get("a,b"));
             Assert.Equal("unknown", Localization.Get("unknown"));
+
+            File.Delete("Localization.txt");
+            Localization.Language = "English";
+            Assert.Equal("你好", Localization.Get("hello"));
         }
 
         [Fact]
@@ -46,10 +50,13 @@ namespace SAModEditor.Tests
         {
             Localization.Language = "Chinese";
             Localization.Set("hello", "您好");
+            Localization.Set("empty", "a, \"b\"");
             Localization.Save();
 
             Localization.Language = "Chinese";
             Assert.Equal("您好", Localization.Get("hello"));
+            Assert.Equal("a, \"b\"", Localization.Get("empty"));
+            Assert.Equal("say \"hi\"", Localization.Get("a,b"));
         }
     }
 }
