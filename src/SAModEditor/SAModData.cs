@@ -78,7 +78,7 @@ namespace SAModEditor
 
         /// <summary>
         /// Each save method returns at once unless its table was edited, so this call rewrites only
-        /// the changed files.
+        /// the changed files. A write that fails throws, and its table stays marked as edited.
         /// </summary>
         public static void SaveAllData()
         {
@@ -182,7 +182,6 @@ namespace SAModEditor
             // An unedited table is never written, which leaves its file exactly as it was read.
             if (!editedSkill)
                 return;
-            editedSkill = false;
             string filepath = path + "\\Data\\Config\\skill.xml";
             try
             {
@@ -267,9 +266,11 @@ namespace SAModEditor
                 }
 
                 doc.Save(filepath);
+                editedSkill = false;
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -309,7 +310,6 @@ namespace SAModEditor
         {
             if (!editedSkillCode)
                 return;
-            editedSkillCode = false;
             string filepath = path + "\\Data\\Config\\skillCode.xml";
             try
             {
@@ -337,9 +337,11 @@ namespace SAModEditor
                 }
 
                 doc.Save(filepath);
+                editedSkillCode = false;
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -377,7 +379,6 @@ namespace SAModEditor
         {
             if (!editedMagic)
                 return;
-            editedMagic = false;
             string filepath = path + "\\Data\\Config\\magic.xml";
             try
             {
@@ -442,9 +443,11 @@ namespace SAModEditor
                 }
 
                 doc.Save(filepath);
+                editedMagic = false;
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -484,7 +487,6 @@ namespace SAModEditor
         {
             if (!editedEnemyBase)
                 return;
-            editedEnemyBase = false;
             string filepath = path + "\\Data\\Config\\enemyBase.xml";
             try
             {
@@ -578,9 +580,11 @@ namespace SAModEditor
                 }
 
                 doc.Save(filepath);
+                editedEnemyBase = false;
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -620,7 +624,6 @@ namespace SAModEditor
         {
             if (!editedEnemy)
                 return;
-            editedEnemy = false;
             string filepath = path + "\\Data\\Config\\enemy.xml";
             try
             {
@@ -743,9 +746,11 @@ namespace SAModEditor
                 }
 
                 doc.Save(filepath);
+                editedEnemy = false;
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -784,7 +789,6 @@ namespace SAModEditor
         {
             if (!editedEnemyCount)
                 return;
-            editedEnemyCount = false;
             string filepath = path + "\\Data\\Config\\encount.xml";
             try
             {
@@ -889,9 +893,11 @@ namespace SAModEditor
                 }
 
                 doc.Save(filepath);
+                editedEnemyCount = false;
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -931,7 +937,6 @@ namespace SAModEditor
         {
             if (!editedGroup)
                 return;
-            editedGroup = false;
             string filepath = path + "\\Data\\Config\\group.xml";
             try
             {
@@ -1013,9 +1018,11 @@ namespace SAModEditor
                 }
 
                 doc.Save(filepath);
+                editedGroup = false;
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -1051,14 +1058,14 @@ namespace SAModEditor
                     LoadFieldInfo(type, node1, data);
 
                     // The rec attributes cannot be mapped by name the way plain fields are, so any
-                    // List<SAItemRec> field is filled here by hand from indices 0 to 31.
+                    // List<SAItemRec> field is filled here by hand from indices 0 on.
                     for (int j = 0; j < fields.Length; j++)
                     {
                         if (fields[j].FieldType == typeof(List<SAItemRec>))
                         {
-                            // Only indices 0 to 31 are probed. A recValue32 or higher in the file
-                            // is ignored.
-                            for (int i = 0; i < 32; i++)
+                            // Indices 0 to 31 are probed, and past them as many as the element has
+                            // attributes, so every rec that a save writes is read back.
+                            for (int i = 0; i < Math.Max(32, node1.Attributes.Count); i++)
                             {
                                 SAItemRec rec = new SAItemRec();
 
@@ -1095,7 +1102,6 @@ namespace SAModEditor
         {
             if (!editedItem)
                 return;
-            editedItem = false;
             string filepath = path + "\\Data\\Config\\item.xml";
             try
             {
@@ -1131,8 +1137,7 @@ namespace SAModEditor
                         node1.SetAttribute("y", data.y.ToString());
                     }
 
-                    // The rec entries are renumbered from 0 on save. With more than 32 entries,
-                    // those past index 31 would not be read back.
+                    // The rec entries are renumbered from 0 on save.
                     if (data.rec.Count != 0)
                     {
                         for(int j=0; j<data.rec.Count; j++)
@@ -1509,9 +1514,11 @@ namespace SAModEditor
                 }
 
                 doc.Save(filepath);
+                editedItem = false;
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -1550,7 +1557,6 @@ namespace SAModEditor
         {
             if (!editedItemCount)
                 return;
-            editedItemCount = false;
             string filepath = path + "\\Data\\Config\\itemCount.xml";
             try
             {
@@ -1577,9 +1583,11 @@ namespace SAModEditor
                 }
 
                 doc.Save(filepath);
+                editedItemCount = false;
             }
             catch (Exception)
             {
+                throw;
             }
         }
 

@@ -70,6 +70,22 @@ namespace SAModEditor.Tests
         }
 
         [Fact]
+        public void ASaveThatFailsThrowsAndKeepsTheTableEdited()
+        {
+            SAModData.LoadModInfo(MakeMod("id=\"m\" name=\"Mod\" des=\"d\" version=\"1\""));
+            SAModData.itemList[1].miss = 4;
+            SAModData.editedItem = true;
+            Directory.Move(Path.Combine(dir, "Data"), Path.Combine(dir, "Away"));
+
+            Assert.ThrowsAny<System.Exception>(() => SAModData.SaveAllData());
+            Assert.True(SAModData.editedItem);
+
+            Directory.Move(Path.Combine(dir, "Away"), Path.Combine(dir, "Data"));
+            SAModData.SaveAllData();
+            Assert.Contains("miss=\"4\"", File.ReadAllText(Config("item.xml")));
+        }
+
+        [Fact]
         public void TheNewButtonAddsARecordUnderAFreeID()
         {
             SAModData.LoadModInfo(MakeMod("id=\"m\" name=\"Mod\" des=\"d\" version=\"1\""));
