@@ -322,10 +322,10 @@ namespace SAModEditor
 				var tempValue = node.SelectSingleNode("addItem");
 				if (tempValue != null)
 				{
-					// Only indexed attributes i0 to i31 are read, and a gap in the numbering is
-					// skipped, not treated as the end. A list saved with more than 32 entries
-					// loses everything from index 32 on when read back.
-					for (int i = 0; i < 32; i++)
+					// Indexed attributes i0 to i31 are read, and past them as many as the element
+					// has attributes, so a longer saved list is read back whole. A gap in the
+					// numbering is skipped, not treated as the end.
+					for (int i = 0; i < Math.Max(32, tempValue.Attributes.Count); i++)
 					{
 						if (tempValue.Attributes[("i" + i.ToString())] != null)
 						{
@@ -340,7 +340,7 @@ namespace SAModEditor
 				{
 					// Each random item is stored as a pair of attributes with the same index: i
 					// for the item ID and n for the count. For example, i0="100" n0="5".
-					for (int i = 0; i < 32; i++)
+					for (int i = 0; i < Math.Max(32, tempValue1.Attributes.Count); i++)
 					{
 						if (tempValue1.Attributes[("i" + i.ToString())] != null)
 						{
@@ -354,7 +354,7 @@ namespace SAModEditor
 				var tempValue2 = node.SelectSingleNode("delItem");
 				if (tempValue2 != null)
 				{
-					for (int i = 0; i < 32; i++)
+					for (int i = 0; i < Math.Max(32, tempValue2.Attributes.Count); i++)
 					{
 						if (tempValue2.Attributes[("i" + i.ToString())] != null)
 						{
@@ -368,7 +368,7 @@ namespace SAModEditor
 				var tempValue3 = node.SelectSingleNode("floor");
 				if (tempValue3 != null)
 				{
-					for (int i = 0; i < 32; i++)
+					for (int i = 0; i < Math.Max(32, tempValue3.Attributes.Count); i++)
 					{
 						if (tempValue3.Attributes[("f" + i.ToString())] != null)
 						{
@@ -383,7 +383,7 @@ namespace SAModEditor
 				{
 					// A point is three attributes sharing one index, mapN, xN and yN. The presence
 					// of mapN alone decides whether index N is read.
-					for (int i = 0; i < 32; i++)
+					for (int i = 0; i < Math.Max(32, tempValue4.Attributes.Count); i++)
 					{
 						if (tempValue4.Attributes[("map" + i.ToString())] != null)
 						{
@@ -581,8 +581,7 @@ namespace SAModEditor
 		public override void Load(string path)
 		{
 			// Any exception, including a missing file, malformed XML or an absent attribute, is
-			// swallowed. The object then keeps whatever was filled in before the failure, so a
-			// partly loaded state is possible.
+			// thrown on to the caller, so a partly loaded object is not taken for a whole one.
 			try
 			{
 				XmlDocument doc = new XmlDocument();
@@ -595,7 +594,7 @@ namespace SAModEditor
 				XmlNode noFreeNode = doc.SelectSingleNode("root/newWarpMan/noFree");
 				XmlNodeList talkEventsNode = doc.SelectNodes("root/newWarpMan/talkEvent");
 				// If timePoint is present, all six attributes map0, x0, y0, map1, x1 and y1 must
-				// be too. Otherwise the read throws and the catch below ends the load.
+				// be too. Otherwise the read throws and the load fails.
 				if(timePoint!=null)
 				{
 					GameDefine.ParseInt(timePoint.Attributes["map0"].Value, out posTime0.mapID);
@@ -619,6 +618,7 @@ namespace SAModEditor
 			}
 			catch(Exception ex)
 			{
+				throw;
 			}
 		}
 		#endregion
@@ -684,8 +684,8 @@ namespace SAModEditor
 		/// <param name="path">路径</param>
 		public override void Load(string path)
 		{
-			// As with the newer format, failures are swallowed and leave whatever was loaded so
-			// far. Conditions are appended, so Load expects an empty free list.
+			// As with the newer format, failures are thrown on to the caller. Conditions are
+			// appended, so Load expects an empty free list.
 			try
 			{
 				XmlDocument doc = new XmlDocument();
@@ -706,6 +706,7 @@ namespace SAModEditor
 			}
 			catch(Exception ex)
 			{
+				throw;
 			}
 		}
 		#endregion

@@ -90,11 +90,7 @@ namespace SAModEditor
         [System.ComponentModel.DisplayName("动作1")]
         [System.ComponentModel.Category("其他")]
         public int Action0 { get { return action0; } set { action0 = value; } }
-        /// <summary>
-        /// Shares the display name 动作1 with Action0, so the grid shows two rows with the same
-        /// label.
-        /// </summary>
-        [System.ComponentModel.DisplayName("动作1")]
+        [System.ComponentModel.DisplayName("动作2")]
         [System.ComponentModel.Category("其他")]
         public int Action1 { get { return action1; } set { action1 = value; } }
         [System.ComponentModel.DisplayName("时间（秒）")]

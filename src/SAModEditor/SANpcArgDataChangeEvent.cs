@@ -52,8 +52,8 @@ namespace SAModEditor
         }
 
         /// <summary>
-        /// Any failure, such as a missing file, bad XML or a missing changeEvent node, is
-        /// swallowed, leaving whatever was loaded before the error in place.
+        /// Any failure, such as a missing file, bad XML or a missing changeEvent node, is thrown on
+        /// to the caller.
         /// </summary>
         public override void Load(string path)
         {
@@ -76,6 +76,7 @@ namespace SAModEditor
             }
             catch (System.Exception)
             {
+                throw;
             }
         }
     }

@@ -127,10 +127,11 @@ namespace SAModEditor
                 }
 
 
-            // Indexed attributes are read for suffixes 0 to 31 only; entries at index 32 or above
-            // in a file are ignored. Gaps are tolerated, so "acceptMsg0" and "acceptMsg2" load as
-            // a two-item list and save back as indices 0 and 1.
-            for (int i = 0; i < 32; i++)
+            // Indexed attributes are read for suffixes 0 to 31, and past them up to the element's
+            // attribute count, so every entry that Save writes is read back. Gaps are tolerated,
+            // so "acceptMsg0" and "acceptMsg2" load as a two-item list and save back as indices 0
+            // and 1.
+            for (int i = 0; i < System.Math.Max(32, node.Attributes.Count); i++)
             {
                 if (node.Attributes["endSetFlag" + i] != null)
                 {
@@ -181,7 +182,7 @@ namespace SAModEditor
             // missing, the null access throws out of Load.
             XmlNode wNode = node.SelectSingleNode("warp");
             if (wNode != null)
-                for (int i = 0; i < 32; i++)
+                for (int i = 0; i < System.Math.Max(32, wNode.Attributes.Count); i++)
                     if (wNode.Attributes["map" + i] != null)
                     {
                         MapPos pos = new MapPos();
@@ -193,7 +194,7 @@ namespace SAModEditor
 
             XmlNode gNode = node.SelectSingleNode("getPet");
             if (gNode != null)
-                for (int i = 0; i < 32; i++)
+                for (int i = 0; i < System.Math.Max(32, gNode.Attributes.Count); i++)
                     if (gNode.Attributes["p" + i] != null)
                     {
                         int v = 0;
@@ -203,7 +204,7 @@ namespace SAModEditor
 
             XmlNode dNode = node.SelectSingleNode("delItem");
             if (dNode != null)
-                for (int i = 0; i < 32; i++)
+                for (int i = 0; i < System.Math.Max(32, dNode.Attributes.Count); i++)
                     if (dNode.Attributes["i" + i] != null)
                     {
                         // Item pairs are keyed by iN, and a matching nN must also exist or the
@@ -216,7 +217,7 @@ namespace SAModEditor
 
             XmlNode rNode = node.SelectSingleNode("getRandItem");
             if (rNode != null)
-                for (int i = 0; i < 32; i++)
+                for (int i = 0; i < System.Math.Max(32, rNode.Attributes.Count); i++)
                     if (rNode.Attributes["i" + i] != null)
                     {
                         SANpcItem item = new SANpcItem();
@@ -228,7 +229,7 @@ namespace SAModEditor
             XmlNode metNode = node.SelectSingleNode("getItem");
             if (metNode != null)
             {
-                for (int i = 0; i < 32; i++)
+                for (int i = 0; i < System.Math.Max(32, metNode.Attributes.Count); i++)
                 {
                     // An "event" attribute on the getItem element stops all item reading, so such
                     // an element yields an empty getItem list.
@@ -280,8 +281,7 @@ namespace SAModEditor
                     xml.SetAttribute(fs[i].Name, fs[i].GetValue(this).ToString());
                 }
 
-            // List indices start at 0 and are contiguous, matching the 0 to 31 window Load reads;
-            // lists longer than 32 are saved but only partly reloaded.
+            // List indices start at 0 and are contiguous, so Load reads every entry back.
             for (int i = 0; i < endSetFlag.Count; i++) xml.SetAttribute("endSetFlag" + i, endSetFlag[i].ToString());
             for (int i = 0; i < acceptMsg.Count; i++) xml.SetAttribute("acceptMsg" + i, acceptMsg[i].ToString());
             for (int i = 0; i < thanksMsg.Count; i++) xml.SetAttribute("thanksMsg" + i, thanksMsg[i].ToString());

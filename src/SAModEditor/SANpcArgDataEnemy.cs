@@ -77,7 +77,7 @@ namespace SAModEditor
 
         /// <summary>
         /// Each entry is saved as a numbered attribute, askBattleMsg0, askBattleMsg1 and so on.
-        /// Load reads back only indices 0 to 31.
+        /// Load reads them all back.
         /// </summary>
         public List<short> askBattleMsg = new List<short>();
 
@@ -258,8 +258,8 @@ namespace SAModEditor
             xml.Save(path);
         }
         /// <summary>
-        /// Any exception, such as a missing file, bad XML or a missing root/enemy node, is caught
-        /// and dropped. The object then keeps whatever had been filled in before the failure.
+        /// Any exception, such as a missing file, bad XML or a missing root/enemy node, is thrown
+        /// on to the caller.
         /// </summary>
         public override void Load(string path)
         {
@@ -286,10 +286,10 @@ namespace SAModEditor
                 {
                     GameDefine.ParseShort(node.Attributes["warpY"].Value, out warp.y);
                 }
-                // Indices are probed one by one from 0 to 31, and gaps are skipped, not stopped
-                // at. Because entries are added to the existing list, loading twice into the same
-                // object duplicates them.
-                for (int i = 0; i < 32; i++)
+                // Indices are probed one by one from 0 to 31, and past them up to the attribute
+                // count, and gaps are skipped, not stopped at. Because entries are added to the
+                // existing list, loading twice into the same object duplicates them.
+                for (int i = 0; i < Math.Max(32, node.Attributes.Count); i++)
                 {
                     if (node.Attributes["askBattleMsg" + i.ToString()] != null)
                     {
@@ -301,9 +301,8 @@ namespace SAModEditor
                 XmlNode e = node.SelectSingleNode("enemy");
                 if (e != null)
                 {
-                    // The same limit applies here: only e0 to e31 are read back, even if more were
-                    // saved.
-                    for (int i = 0; i < 32; i++)
+                    // The same bound applies here, so every e that was saved is read back.
+                    for (int i = 0; i < Math.Max(32, e.Attributes.Count); i++)
                     {
                         if (e.Attributes["e" + i.ToString()] != null)
                         {
@@ -316,7 +315,7 @@ namespace SAModEditor
                 XmlNode e2 = node.SelectSingleNode("enemyPet");
                 if (e2 != null)
                 {
-                    for (int i = 0; i < 32; i++)
+                    for (int i = 0; i < Math.Max(32, e2.Attributes.Count); i++)
                     {
                         if (e2.Attributes["e" + i.ToString()] != null)
                         {
@@ -329,10 +328,10 @@ namespace SAModEditor
                 XmlNode e3 = node.SelectSingleNode("replace");
                 if (e3 != null)
                 {
-                    for (int i = 0; i < 32; i++)
+                    for (int i = 0; i < Math.Max(32, e3.Attributes.Count); i++)
                     {
                         // Only the map{i} attribute is checked. If x{i} or y{i} is missing, the
-                        // Value access throws and the rest of the load is abandoned by the catch.
+                        // Value access throws and the load fails.
                         if (e3.Attributes["map" + i.ToString()] != null)
                         {
                             MapPos mp = new MapPos();
@@ -352,6 +351,7 @@ namespace SAModEditor
             }
             catch (Exception)
             {
+                throw;
             }
         }
     }

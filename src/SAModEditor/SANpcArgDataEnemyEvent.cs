@@ -102,9 +102,9 @@ namespace SAModEditor
             XmlNode warp = node.SelectSingleNode("warp");
             if (warp != null)
             {
-                // Warp entries mapN, xN and yN for N from 0 to 31; a mapN without its x or y
-                // throws.
-                for (int i = 0; i < 32; i++)
+                // Warp entries mapN, xN and yN for N from 0 to 31 and on up to the attribute
+                // count; a mapN without its x or y throws.
+                for (int i = 0; i < Math.Max(32, warp.Attributes.Count); i++)
                 {
                     if (warp.Attributes["map" + i.ToString()] != null)
                     {
@@ -120,7 +120,7 @@ namespace SAModEditor
             XmlNode addItem = node.SelectSingleNode("addItem");
             if (addItem != null)
             {
-                for (int i = 0; i < 32; i++)
+                for (int i = 0; i < Math.Max(32, addItem.Attributes.Count); i++)
                 {
                     if (addItem.Attributes["i" + i.ToString()] != null)
                     {
@@ -133,7 +133,7 @@ namespace SAModEditor
             XmlNode getRandItem = node.SelectSingleNode("getRandItem");
             if (getRandItem != null)
             {
-                for (int i = 0; i < 32; i++)
+                for (int i = 0; i < Math.Max(32, getRandItem.Attributes.Count); i++)
                 {
                     if (getRandItem.Attributes["i" + i.ToString()] != null)
                     {
@@ -148,7 +148,7 @@ namespace SAModEditor
             XmlNode delItem = node.SelectSingleNode("delItem");
             if (delItem != null)
             {
-                for (int i = 0; i < 32; i++)
+                for (int i = 0; i < Math.Max(32, delItem.Attributes.Count); i++)
                 {
                     if (delItem.Attributes["i" + i.ToString()] != null)
                     {

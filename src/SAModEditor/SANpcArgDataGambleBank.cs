@@ -42,8 +42,7 @@ namespace SAModEditor {
 		}
 		public override void Load(string path)
 		{
-			// Any exception here is swallowed. Fields and list entries read before the failure
-			// stay set, and the rest keep their current values.
+			// Any exception here is thrown on to the caller.
 			try{
 				XmlDocument xmlDoc = new XmlDocument();
 				xmlDoc.Load(path);
@@ -54,9 +53,9 @@ namespace SAModEditor {
 				// Reflected fields are read before the list, so the list loop below only ever adds
 				// to gambleMsg.
 				LoadFieldInfo(a,eventNode,this);
-				// Only indices 0..31 are probed. A missing index is skipped, so gambleMsg0 and
-				// gambleMsg5 load as two adjacent entries.
-				for (int i = 0; i < 32; i++) {
+				// Indices 0..31 are probed, and past them up to the attribute count. A missing
+				// index is skipped, so gambleMsg0 and gambleMsg5 load as two adjacent entries.
+				for (int i = 0; i < Math.Max(32, eventNode.Attributes.Count); i++) {
 					if(eventNode.Attributes["gambleMsg" + i.ToString()] != null) {
 						short s = 0;
 						GameDefine.ParseShort(eventNode.Attributes["gambleMsg" + i.ToString()].Value, out s);
@@ -65,7 +64,7 @@ namespace SAModEditor {
 						gambleMsg.Add(s);
 					}
 				}
-			}catch(Exception){ }
+			}catch(Exception){ throw; }
 		}
 	}
 	/// <summary>
@@ -193,7 +192,7 @@ namespace SAModEditor {
 				Type a = typeof(SANpcArgDataGambleRun);
 				a.GetFields();
 				LoadFieldInfo(a,eventNode,this);
-			}catch(Exception){ }
+			}catch(Exception){ throw; }
 		}
 	}
 	/// <summary>
@@ -241,7 +240,7 @@ namespace SAModEditor {
 				Type a = typeof(SAVIPArgData);
 				a.GetFields();
 				LoadFieldInfo(a,eventNode,this);
-			}catch(Exception){ }
+			}catch(Exception){ throw; }
 		}
 	}
 	/// <summary>
@@ -381,7 +380,7 @@ namespace SAModEditor {
 					XmlNode delItem = c.SelectSingleNode("delItem");
 
 					if(needItem != null) {
-						for(int k = 0; k < 32; k++) {
+						for(int k = 0; k < Math.Max(32, needItem.Attributes.Count); k++) {
 							if(needItem.Attributes["needItem" + k.ToString()] != null) {
 								int ki = 0;
 								GameDefine.ParseInt(needItem.Attributes["needItem" + k.ToString()].Value, out ki);
@@ -390,7 +389,7 @@ namespace SAModEditor {
 						}
 					}
 					if(delItem != null) {
-						for(int k = 0; k < 32; k++) {
+						for(int k = 0; k < Math.Max(32, delItem.Attributes.Count); k++) {
 							// An entry is added only when both its ID and its count exist. A lone
 							// "i3" or "n3" is ignored.
 							if(delItem.Attributes["i" + k.ToString()] != null && delItem.Attributes["n" + k.ToString()] != null) {
@@ -409,7 +408,7 @@ namespace SAModEditor {
 					// keeps the old entries.
 					change.Add(cC);
 				}
-			}catch(Exception){ }
+			}catch(Exception){ throw; }
 		}
 	}
 	/// <summary>
@@ -493,9 +492,9 @@ namespace SAModEditor {
 				XmlNode eventSkill = xmlDoc.SelectSingleNode("root/professionShop/skill");
 				XmlNode eventTrans = xmlDoc.SelectSingleNode("root/professionShop/trans");
 				if(eventSkill != null) {
-					// Up to 32 indices are read. Gaps are skipped and the remaining entries close
-					// up.
-					for(int i = 0; i < 32; i++) {
+					// At least 32 indices are read, more when the element has more attributes.
+					// Gaps are skipped and the remaining entries close up.
+					for(int i = 0; i < Math.Max(32, eventSkill.Attributes.Count); i++) {
 						if(eventSkill.Attributes["s" + i.ToString()] != null) {
 							int k = 0;
 							GameDefine.ParseInt(eventSkill.Attributes["s" + i.ToString()].Value, out k);
@@ -504,7 +503,7 @@ namespace SAModEditor {
 					}
 				}
 				if(eventTrans != null) {
-					for(int i = 0; i < 32; i++) {
+					for(int i = 0; i < Math.Max(32, eventTrans.Attributes.Count); i++) {
 						if(eventTrans.Attributes["t" + i.ToString()] != null) {
 							int k = 0;
 							GameDefine.ParseInt(eventTrans.Attributes["t" + i.ToString()].Value, out k);
@@ -512,7 +511,7 @@ namespace SAModEditor {
 						}
 					}
 				}
-			}catch(Exception){ }
+			}catch(Exception){ throw; }
 		}
 	}
 	/// <summary>
@@ -657,8 +656,9 @@ namespace SAModEditor {
 				XmlNode eventRoute = xmlDoc.SelectSingleNode("root/airplane/route");
 				XmlNode eventDeniedItem = xmlDoc.SelectSingleNode("root/airplane/deniedItem");
 				if(eventRoute != null) {
-					// Route stops are probed up to index 127. Other lists here stop at 31.
-					for(int i = 0; i < 128; i++) {
+					// Route stops are probed up to index 127, other lists here up to 31, and each
+					// further up to its element's attribute count.
+					for(int i = 0; i < Math.Max(128, eventRoute.Attributes.Count); i++) {
 						// Only "map" is tested. The matching x and y attributes are read directly,
 						// and if one is absent the exception ends the load.
 						if(eventRoute.Attributes["map" + i.ToString()] != null) {
@@ -673,7 +673,7 @@ namespace SAModEditor {
 					}
 				}
 				if(eventDeniedItem != null) {
-					for(int i = 0; i < 32; i++) {
+					for(int i = 0; i < Math.Max(32, eventDeniedItem.Attributes.Count); i++) {
 						if(eventDeniedItem.Attributes["item" + i.ToString()] != null) {
 							int k = 0;
 							GameDefine.ParseInt(eventDeniedItem.Attributes["item" + i.ToString()].Value, out k);
@@ -681,7 +681,7 @@ namespace SAModEditor {
 						}
 					}
 				}
-			}catch(Exception){ }
+			}catch(Exception){ throw; }
 		}
 	}
 }

@@ -214,9 +214,9 @@ namespace SAModEditor
                     XmlNode item = root.SelectSingleNode("itemList");
                     if (item != null)
                     {
-                        // Indexes 0 to 31 are scanned for both plain items and ranges; anything
-                        // beyond 31 is lost on load.
-                        for (int i = 0; i < 32; i++)
+                        // Indexes 0 to 31, and past them up to the attribute count, are scanned for
+                        // both plain items and ranges, so nothing that Save writes is lost.
+                        for (int i = 0; i < Math.Max(32, item.Attributes.Count); i++)
                         {
                             if (item.Attributes["i" + i.ToString()] != null)
                             {
@@ -239,7 +239,7 @@ namespace SAModEditor
                     if (limitNo != null)
                     {
                         // Same layout as itemList: plain limits as iN, ranges as iMinN and iMaxN.
-                        for (int i = 0; i < 32; i++)
+                        for (int i = 0; i < Math.Max(32, limitNo.Attributes.Count); i++)
                         {
                             if (limitNo.Attributes["i" + i.ToString()] != null)
                             {
@@ -256,11 +256,11 @@ namespace SAModEditor
                             }
                         }
                     }
-                    // Cost lists use cN attributes, capped at 32 on load like the others.
+                    // Cost lists use cN attributes, read with the same bound as the others.
                     XmlNode costFame = root.SelectSingleNode("costFame");
                     if (costFame != null)
                     {
-                        for (int i = 0; i < 32; i++)
+                        for (int i = 0; i < Math.Max(32, costFame.Attributes.Count); i++)
                         {
                             if (costFame.Attributes["c" + i.ToString()] != null)
                             {
@@ -273,7 +273,7 @@ namespace SAModEditor
                     XmlNode costPoint = root.SelectSingleNode("costPoint");
                     if (costPoint != null)
                     {
-                        for (int i = 0; i < 32; i++)
+                        for (int i = 0; i < Math.Max(32, costPoint.Attributes.Count); i++)
                         {
                             if (costPoint.Attributes["c" + i.ToString()] != null)
                             {
@@ -286,7 +286,7 @@ namespace SAModEditor
                     XmlNode changeItemCost = root.SelectSingleNode("changeItemCost");
                     if (changeItemCost != null)
                     {
-                        for (int i = 0; i < 32; i++)
+                        for (int i = 0; i < Math.Max(32, changeItemCost.Attributes.Count); i++)
                         {
                             if (changeItemCost.Attributes["c" + i.ToString()] != null)
                             {
@@ -302,6 +302,7 @@ namespace SAModEditor
             }
             catch (Exception msg)
             {
+                throw;
             }
         }
 

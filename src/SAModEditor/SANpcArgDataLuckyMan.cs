@@ -62,8 +62,9 @@ namespace SAModEditor
                 System.Type type = typeof(SANpcArgDataLuckyMan);
                 type.GetFields();
                 LoadFieldInfo(type, n, this);
-                // Only luckyMsg0 to luckyMsg31 are read; gaps close up on load.
-                for (int i = 0; i < 32; i++)
+                // luckyMsg0 to luckyMsg31 are read, and on up to the attribute count; gaps close
+                // up on load.
+                for (int i = 0; i < System.Math.Max(32, n.Attributes.Count); i++)
                     if (n.Attributes["luckyMsg" + i] != null)
                     {
                         short v = 0;
@@ -73,6 +74,7 @@ namespace SAModEditor
             }
             catch (System.Exception)
             {
+                throw;
             }
         }
     }

@@ -49,6 +49,7 @@ namespace SAModEditor
             }
             catch (System.Exception)
             {
+                throw;
             }
         }
     }

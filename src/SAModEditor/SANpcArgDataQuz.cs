@@ -65,9 +65,9 @@ namespace SAModEditor
                 XmlNode wNode = n.SelectSingleNode("warp");
                 if (wNode == null)
                     return;
-                // A new MapPos is made for each of the 32 slots, but only the slots whose mapN
-                // exists are kept.
-                for (int i = 0; i < 32; i++)
+                // A new MapPos is made for each of the 32 slots, or more when the element has more
+                // attributes, but only the slots whose mapN exists are kept.
+                for (int i = 0; i < System.Math.Max(32, wNode.Attributes.Count); i++)
                 {
                     MapPos pos = new MapPos();
                     if (wNode.Attributes["map" + i] == null)
@@ -80,6 +80,7 @@ namespace SAModEditor
             }
             catch (System.Exception)
             {
+                throw;
             }
         }
     }

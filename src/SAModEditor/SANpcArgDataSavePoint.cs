@@ -74,7 +74,7 @@ namespace SAModEditor
                 doc.Load(path);
 
                 // If the file lacks root/savePoint, root is null and the next calls throw, which
-                // the empty catch swallows, leaving defaults.
+                // fails the load.
                 XmlNode root = doc.SelectSingleNode("root/savePoint");
                 Type type = typeof(SANpcArgDataSavePoint);
                 FieldInfo[] fields = type.GetFields();
@@ -84,8 +84,8 @@ namespace SAModEditor
                     {
                         if (set != null)
                         {
-                            // A born element missing any of map, x or y throws here and aborts the
-                            // rest of the load silently.
+                            // A born element missing any of map, x or y throws here and fails the
+                            // load.
                             GameDefine.ParseInt(set.Attributes["map"].Value, out born.mapID);
                             GameDefine.ParseShort(set.Attributes["x"].Value, out born.x);
                             GameDefine.ParseShort(set.Attributes["y"].Value, out born.y);
@@ -95,9 +95,10 @@ namespace SAModEditor
                     {
                         if (item != null)
                         {
-                            // Only i0 to i31 are read back, so items saved past index 31 are
-                            // dropped on load; a gap in the indexes is skipped, not stopped at.
-                            for (int i = 0; i < 32; i++)
+                            // i0 to i31 are read back, and on up to the attribute count, so items
+                            // saved past index 31 load too; a gap in the indexes is skipped, not
+                            // stopped at.
+                            for (int i = 0; i < Math.Max(32, item.Attributes.Count); i++)
                             {
                                 if (item.Attributes["i" + i.ToString()] != null)
                                 {
@@ -114,6 +115,7 @@ namespace SAModEditor
             }
             catch (Exception msg)
             {
+                throw;
             }
         }
     }

@@ -34,8 +34,8 @@ namespace SAModEditor
                 XmlDocument doc = new XmlDocument();
                 doc.Load(path);
 
-                // A missing signboard node makes LoadFieldInfo get null; any exception is
-                // swallowed and the default stays -1.
+                // A missing signboard node makes LoadFieldInfo get null; any exception is thrown
+                // on to the caller.
                 XmlNode root = doc.SelectSingleNode("root/signboard");
                 Type type = typeof(SANpcArgDataSignboard);
                 FieldInfo[] fields = type.GetFields();
@@ -44,6 +44,7 @@ namespace SAModEditor
             }
             catch (Exception msg)
             {
+                throw;
             }
         }
     }

@@ -219,8 +219,8 @@ namespace SAModEditor
                 System.Type type = typeof(SANpcArgDataTransMan);
                 type.GetFields();
                 LoadFieldInfo(type, n, this);
-                // There is no null check here, unlike the change-event loader; any failure falls
-                // to the empty catch.
+                // There is no null check here, unlike the change-event loader; any failure is
+                // thrown on to the caller.
                 XmlNodeList xmlNodeList = n.SelectNodes("trans");
                 foreach (XmlNode node1 in xmlNodeList)
                 {
@@ -231,6 +231,7 @@ namespace SAModEditor
             }
             catch (System.Exception)
             {
+                throw;
             }
         }
     }

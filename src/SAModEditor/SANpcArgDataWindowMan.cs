@@ -94,9 +94,9 @@ namespace SAModEditor
                     }
                 }
             }
-            // Message attributes msg0 to msg31 only; msgNum is read as a plain field and is not
-            // checked against this count.
-            for (int i = 0; i < 32; i++)
+            // Message attributes msg0 to msg31, and on up to the attribute count; msgNum is read
+            // as a plain field and is not checked against this count.
+            for (int i = 0; i < Math.Max(32, node.Attributes.Count); i++)
             {
                 if (node.Attributes["msg" + i.ToString()] != null)
                 {
@@ -198,6 +198,7 @@ namespace SAModEditor
             }
             catch(Exception msg)
             {
+                throw;
             }
         }
     }

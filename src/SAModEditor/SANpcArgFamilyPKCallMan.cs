@@ -79,7 +79,7 @@ namespace SAModEditor
             xml.Save(path);
         }
         /// <summary>
-        /// Every failure is swallowed. A missing warp element leaves warp unchanged.
+        /// Every failure is thrown on to the caller. A missing warp element leaves warp unchanged.
         /// </summary>
         public override void Load(string path)
         {
@@ -93,7 +93,7 @@ namespace SAModEditor
                 LoadFieldInfo(t, node, this);
                 XmlNode e = node.SelectSingleNode("warp");
                 // Once the warp element exists, all three of map, x and y must be present.
-                // Otherwise the Value access throws and is caught, leaving warp partly set.
+                // Otherwise the Value access throws and the load fails.
                 if (e != null)
                 {
                     GameDefine.ParseInt(e.Attributes["map"].Value, out warp.mapID);
@@ -103,6 +103,7 @@ namespace SAModEditor
             }
             catch (Exception)
             {
+                throw;
             }
         }
     }

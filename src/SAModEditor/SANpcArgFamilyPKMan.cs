@@ -72,7 +72,7 @@ namespace SAModEditor
             xml.Save(path);
         }
         /// <summary>
-        /// Exceptions are caught and dropped, so a file without root/fmPKMan simply loads nothing.
+        /// Exceptions are thrown on to the caller, so a file without root/fmPKMan fails to load.
         /// </summary>
         public override void Load(string path)
         {
@@ -96,6 +96,7 @@ namespace SAModEditor
             }
             catch (Exception)
             {
+                throw;
             }
         }
     }

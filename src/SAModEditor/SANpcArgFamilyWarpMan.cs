@@ -159,6 +159,7 @@ namespace SAModEditor
             }
             catch (Exception)
             {
+                throw;
             }
         }
     }

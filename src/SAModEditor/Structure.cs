@@ -646,7 +646,7 @@ namespace SAModEditor
 
         /// <summary>
         /// Writes t0/tv0, t1/tv1 and so on, and item0/itemNum0 and so on, in list order. Load reads
-        /// only indexes 0 to 31, so entries past 32 per list are written but not read back.
+        /// them all back.
         /// </summary>
         public void Save(XmlDocument doc,XmlElement xml)
         {
@@ -675,7 +675,7 @@ namespace SAModEditor
         /// </summary>
         public void Load(XmlNode node)
         {
-            for (int n = 0; n < 32; n++)
+            for (int n = 0; n < Math.Max(32, node.Attributes.Count); n++)
             {
                 if (node.Attributes["t" + n] != null)
                 {
@@ -802,7 +802,7 @@ namespace SAModEditor
 
         public void Load(XmlNode node)
         {
-            for (int n = 0; n < 32; n++)
+            for (int n = 0; n < Math.Max(32, node.Attributes.Count); n++)
             {
                 if (node.Attributes["t" + n] != null)
                 {
@@ -1058,8 +1058,7 @@ namespace SAModEditor
         }
         /// <summary>
         /// Skills are appended, so load into a fresh object. Any exception, such as a missing file,
-        /// bad XML or a missing root/petSkill node, is swallowed. The object then keeps whatever
-        /// was set before the failure.
+        /// bad XML or a missing root/petSkill node, is thrown on to the caller.
         /// </summary>
         public override void Load(string path)
         {
@@ -1077,8 +1076,9 @@ namespace SAModEditor
                 XmlNode skillNode = doc.SelectSingleNode("root/petSkill/skill");
                 if (skillNode != null)
                 {
-                    // Only s0 to s31 are read, so skills past 32 are not read back.
-                    for (int n = 0; n < 32; n++)
+                    // s0 to s31 are read, and on up to the attribute count, so every skill is read
+                    // back.
+                    for (int n = 0; n < Math.Max(32, skillNode.Attributes.Count); n++)
                     {
                         if (skillNode.Attributes["s" + n] != null)
                         {
@@ -1090,7 +1090,7 @@ namespace SAModEditor
                 }
             }
             catch (Exception)
-            { }
+            { throw; }
         }
     }
 
@@ -1148,8 +1148,8 @@ namespace SAModEditor
             doc.Save(path);
         }
         /// <summary>
-        /// Like the free pet skill load, this appends skills and swallows every exception. A
-        /// missing root/petSkillShop node means nothing is loaded.
+        /// Like the free pet skill load, this appends skills and throws every exception on to the
+        /// caller, a missing root/petSkillShop node among them.
         /// </summary>
         public override void Load(string path)
         {
@@ -1167,8 +1167,8 @@ namespace SAModEditor
                 XmlNode skillNode = doc.SelectSingleNode("root/petSkillShop/petSkill");
                 if (skillNode != null)
                 {
-                    // Only s0 to s31 are read.
-                    for (int n = 0; n < 32; n++)
+                    // s0 to s31 are read, and on up to the attribute count.
+                    for (int n = 0; n < Math.Max(32, skillNode.Attributes.Count); n++)
                     {
                         if (skillNode.Attributes["s" + n] != null)
                         {
@@ -1180,7 +1180,7 @@ namespace SAModEditor
                 }
             }
             catch (Exception)
-            { }
+            { throw; }
         }
     }
 }

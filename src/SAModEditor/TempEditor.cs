@@ -84,6 +84,7 @@ namespace SAModEditor
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
     }
@@ -163,6 +164,7 @@ namespace SAModEditor
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
     }
@@ -254,6 +256,7 @@ namespace SAModEditor
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
     }
@@ -621,6 +624,7 @@ namespace SAModEditor
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
     }
@@ -702,23 +706,23 @@ namespace SAModEditor
 
                 LoadFieldInfo(t, xmlPetShop, this);
 
-                // Cell indices are read from 0 to 127 using the x<i> and y<i> names that Save
-                // writes.
-                for (int i = 0; i < 128; i++)
+                // Cell indices are read from 0 to 127, and on up to the attribute count, using the
+                // x<i> and y<i> names that Save writes.
+                for (int i = 0; i < Math.Max(128, xmlPetShop.Attributes.Count); i++)
                 {
                     MapGridID gID = new MapGridID();
-                    // The y attribute is read only when the matching x attribute exists.
+                    // A cell is read, and added, only when its x attribute exists.
                     if (xmlPetShop.Attributes["x" + i.ToString()] != null)
                     {
                         GameDefine.ParseShort(xmlPetShop.Attributes["x" + i.ToString()].Value, out gID.x);
                         GameDefine.ParseShort(xmlPetShop.Attributes["y" + i.ToString()].Value, out gID.y);
+                        grids.Add(gID);
                     }
-
-                    grids.Add(gID);
                 }
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
     }
@@ -814,6 +818,7 @@ namespace SAModEditor
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
     }
@@ -957,6 +962,7 @@ namespace SAModEditor
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
     }
@@ -1052,6 +1058,7 @@ namespace SAModEditor
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
     }
@@ -1105,6 +1112,7 @@ namespace SAModEditor
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
     }
@@ -1167,6 +1175,7 @@ namespace SAModEditor
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
     }
@@ -1239,6 +1248,7 @@ namespace SAModEditor
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
     }

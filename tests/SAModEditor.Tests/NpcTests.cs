@@ -39,6 +39,37 @@ namespace SAModEditor.Tests
             Assert.Equal(new short[] { 7, 9, 1, 2 }, new[] { back.mainMsg, back.noMoneyMsg }.Concat(back.luckyMsg));
         }
 
+        /// <summary>
+        /// A settings file that can't be read whole fails the NPC's load, so its window never
+        /// opens to save defaults over it.
+        /// </summary>
+        [Theory]
+        [InlineData(SANpcType.SANT_ITEMSHOP, "<root><itemShop mainMsg=\"3\"><itemList i0=\"1\"")]
+        [InlineData(SANpcType.SANT_TRANSERMAN, "<root />")]
+        [InlineData(SANpcType.SANT_WINDOWMAN, "<root><windowMan><win><w select=\"1\" /></win></windowMan></root>")]
+        public void ASettingsFileThatFailsToLoadFailsTheNpcLoad(SANpcType type, string arg)
+        {
+            string path = NpcFile();
+            File.WriteAllText(path, "<root><create arg=\"a1\" type=\"" + (int)type + "\" /></root>");
+            File.WriteAllText(Path.Combine(dir, "Npc", "a1.arg"), arg);
+
+            Assert.ThrowsAny<System.Exception>(() => new SANpc().Load(path));
+        }
+
+        [Fact]
+        public void ARaceFileLoadsTheCellsItHolds()
+        {
+            string path = Path.Combine(dir, "race.arg");
+            SANpcArgDataPetRace race = new SANpcArgDataPetRace();
+            race.grids.Add(new MapGridID { x = 3, y = 4 });
+            race.grids.Add(new MapGridID { x = 5, y = 6 });
+            race.Save(path);
+            SANpcArgDataPetRace loaded = new SANpcArgDataPetRace();
+            loaded.Load(path);
+
+            Assert.Equal(new short[] { 3, 4, 5, 6 }, loaded.grids.SelectMany(g => new[] { g.x, g.y }));
+        }
+
         [Fact]
         public void SaveArgWritesNoFileThatDoesNotExist()
         {
