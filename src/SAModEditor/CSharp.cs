@@ -588,7 +588,6 @@ namespace SAModEditor
 				doc.Load(path);
 				XmlNode xml = doc.SelectSingleNode("root/newWarpMan");
 				Type st = typeof(SANpcArgDataNewWarpMan);
-				var fis = st.GetFields();
 				LoadFieldInfo(st,xml, this);
 				XmlNode timePoint = doc.SelectSingleNode("root/newWarpMan/timePoint");
 				XmlNode noFreeNode = doc.SelectSingleNode("root/newWarpMan/noFree");
@@ -616,7 +615,7 @@ namespace SAModEditor
 					talkEvents.Add(we);
 				}
 			}
-			catch(Exception ex)
+			catch (Exception)
 			{
 				throw;
 			}
@@ -693,7 +692,6 @@ namespace SAModEditor
 
 				XmlNode xml = doc.SelectSingleNode("root/warpMap");
 				Type st = typeof(SANpcArgDataWarpMan);
-				var fis = st.GetFields();
 				LoadFieldInfo(st,xml, this);
 
 				XmlNodeList nl = doc.SelectNodes("root/free");
@@ -704,7 +702,7 @@ namespace SAModEditor
 					free.Add(sf);
 				}
 			}
-			catch(Exception ex)
+			catch (Exception)
 			{
 				throw;
 			}

@@ -292,7 +292,6 @@ namespace SAModEditor
                 {
                     SASkillCode data = new SASkillCode();
                     Type type = typeof(SASkillCode);
-                    FieldInfo[] fields = type.GetFields();
                     LoadFieldInfo(type, node1, data);
 
                     skillCodeList.Add(data);
@@ -362,7 +361,6 @@ namespace SAModEditor
                 {
                     SAMagic data = new SAMagic();
                     Type type = typeof(SAMagic);
-                    FieldInfo[] fields = type.GetFields();
                     LoadFieldInfo(type, node1, data);
                     magicList.Add(data);
                 }
@@ -468,7 +466,6 @@ namespace SAModEditor
                 {
                     SAEnemyBase data = new SAEnemyBase();
                     Type type = typeof(SAEnemyBase);
-                    FieldInfo[] fields = type.GetFields();
                     LoadFieldInfo(type, node1, data);
 
                     enemyBaseList.Add(data);
@@ -605,7 +602,6 @@ namespace SAModEditor
                 {
                     SAEnemy data = new SAEnemy();
                     Type type = typeof(SAEnemy);
-                    FieldInfo[] fields = type.GetFields();
                     LoadFieldInfo(type, node1, data);
 
                     enemyList.Add(data);
@@ -771,7 +767,6 @@ namespace SAModEditor
                 {
                     SAEnemyCount data = new SAEnemyCount();
                     Type type = typeof(SAEnemyCount);
-                    FieldInfo[] fields = type.GetFields();
                     LoadFieldInfo(type, node1, data);
 
                     enemyCountList.Add(data);
@@ -918,7 +913,6 @@ namespace SAModEditor
                 {
                     SAGroup data = new SAGroup();
                     Type type = typeof(SAGroup);
-                    FieldInfo[] fields = type.GetFields();
                     LoadFieldInfo(type, node1, data);
 
                     groupList.Add(data);
@@ -1539,7 +1533,6 @@ namespace SAModEditor
                 {
                     SAItemCount data = new SAItemCount();
                     Type type = typeof(SAItemCount);
-                    FieldInfo[] fields = type.GetFields();
                     LoadFieldInfo(type, node1, data);
 
                     itemCountList.Add(data);

@@ -63,7 +63,6 @@ namespace SAModEditor
                 doc.Load(path);
                 XmlNode n = doc.SelectSingleNode("root/changeEvent");
                 System.Type type = typeof(SANpcArgDataChangeEvent);
-                type.GetFields();
                 LoadFieldInfo(type, n, this);
                 XmlNodeList xmlNodeList = n.SelectNodes("event");
                 if (xmlNodeList != null)

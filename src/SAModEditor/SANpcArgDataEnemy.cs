@@ -269,8 +269,6 @@ namespace SAModEditor
                 xml.Load(path);
                 XmlNode node = xml.SelectSingleNode("root/enemy");
                 Type t = typeof(SANpcArgDataEnemy);
-                // The list of fields is fetched here but not used afterwards.
-                var fis = t.GetFields();
                 LoadFieldInfo(t, node, this);
                 // Each warp attribute is optional. If one is absent, that coordinate keeps its
                 // current value.

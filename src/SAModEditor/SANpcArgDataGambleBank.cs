@@ -49,7 +49,6 @@ namespace SAModEditor {
 				XmlNode eventNode = xmlDoc.SelectSingleNode("root/gambleBank");
 
 				Type a = typeof(SANpcArgDataGambleBank);
-				a.GetFields();
 				// Reflected fields are read before the list, so the list loop below only ever adds
 				// to gambleMsg.
 				LoadFieldInfo(a,eventNode,this);
@@ -190,7 +189,6 @@ namespace SAModEditor {
 				XmlNode eventNode = xmlDoc.SelectSingleNode("root/gambleRun");
 
 				Type a = typeof(SANpcArgDataGambleRun);
-				a.GetFields();
 				LoadFieldInfo(a,eventNode,this);
 			}catch(Exception){ throw; }
 		}
@@ -238,7 +236,6 @@ namespace SAModEditor {
 				XmlNode eventNode = xmlDoc.SelectSingleNode("root/vip");
 
 				Type a = typeof(SAVIPArgData);
-				a.GetFields();
 				LoadFieldInfo(a,eventNode,this);
 			}catch(Exception){ throw; }
 		}
@@ -371,7 +368,6 @@ namespace SAModEditor {
 				XmlNodeList events = eventNode.SelectNodes("change");
 
 				Type a = typeof(SANpcArgDataItemChange);
-				a.GetFields();
 				LoadFieldInfo(a,eventNode,this);
 
 				foreach(XmlNode c in events) {
@@ -486,7 +482,6 @@ namespace SAModEditor {
 				XmlNode eventNode = xmlDoc.SelectSingleNode("root/professionShop");
 
 				Type a = typeof(SANpcArgDataProfessionShop);
-				a.GetFields();
 				LoadFieldInfo(a,eventNode,this);
 
 				XmlNode eventSkill = xmlDoc.SelectSingleNode("root/professionShop/skill");
@@ -650,7 +645,6 @@ namespace SAModEditor {
 				XmlNode eventNode = xmlDoc.SelectSingleNode("root/airplane");
 
 				Type a = typeof(SANpcArgDataAirplane);
-				a.GetFields();
 				LoadFieldInfo(a,eventNode,this);
 
 				XmlNode eventRoute = xmlDoc.SelectSingleNode("root/airplane/route");

@@ -208,7 +208,6 @@ namespace SAModEditor
 
                 XmlNode root = doc.SelectSingleNode("root/itemShop");
                 Type type = typeof(SANpcArgDataItemShop);
-                FieldInfo[] fields = type.GetFields();
                 LoadFieldInfo(type, root, this);
                 {
                     XmlNode item = root.SelectSingleNode("itemList");
@@ -300,7 +299,7 @@ namespace SAModEditor
 
 
             }
-            catch (Exception msg)
+            catch (Exception)
             {
                 throw;
             }

@@ -60,7 +60,6 @@ namespace SAModEditor
                 doc.Load(path);
                 XmlNode n = doc.SelectSingleNode("root/luckyMan");
                 System.Type type = typeof(SANpcArgDataLuckyMan);
-                type.GetFields();
                 LoadFieldInfo(type, n, this);
                 // luckyMsg0 to luckyMsg31 are read, and on up to the attribute count; gaps close
                 // up on load.

@@ -44,7 +44,6 @@ namespace SAModEditor
                 doc.Load(path);
                 XmlNode n = doc.SelectSingleNode("root/manorsMan");
                 System.Type type = typeof(SANpcArgDataManorsMan);
-                type.GetFields();
                 LoadFieldInfo(type, n, this);
             }
             catch (System.Exception)

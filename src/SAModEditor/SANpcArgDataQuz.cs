@@ -60,7 +60,6 @@ namespace SAModEditor
                 doc.Load(path);
                 XmlNode n = doc.SelectSingleNode("root/quiz");
                 System.Type type = typeof(SANpcArgDataQuz);
-                type.GetFields();
                 LoadFieldInfo(type, n, this);
                 XmlNode wNode = n.SelectSingleNode("warp");
                 if (wNode == null)

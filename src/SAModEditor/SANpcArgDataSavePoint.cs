@@ -77,7 +77,6 @@ namespace SAModEditor
                 // fails the load.
                 XmlNode root = doc.SelectSingleNode("root/savePoint");
                 Type type = typeof(SANpcArgDataSavePoint);
-                FieldInfo[] fields = type.GetFields();
                 LoadFieldInfo(type, root, this);
                 {
                     XmlNode set = root.SelectSingleNode("born");
@@ -113,7 +112,7 @@ namespace SAModEditor
 
 
             }
-            catch (Exception msg)
+            catch (Exception)
             {
                 throw;
             }

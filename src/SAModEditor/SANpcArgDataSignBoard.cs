@@ -38,11 +38,10 @@ namespace SAModEditor
                 // on to the caller.
                 XmlNode root = doc.SelectSingleNode("root/signboard");
                 Type type = typeof(SANpcArgDataSignboard);
-                FieldInfo[] fields = type.GetFields();
                 LoadFieldInfo(type, root, this);
 
             }
-            catch (Exception msg)
+            catch (Exception)
             {
                 throw;
             }

@@ -217,7 +217,6 @@ namespace SAModEditor
                 doc.Load(path);
                 XmlNode n = doc.SelectSingleNode("root/transMan");
                 System.Type type = typeof(SANpcArgDataTransMan);
-                type.GetFields();
                 LoadFieldInfo(type, n, this);
                 // There is no null check here, unlike the change-event loader; any failure is
                 // thrown on to the caller.

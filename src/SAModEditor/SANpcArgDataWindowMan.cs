@@ -186,7 +186,6 @@ namespace SAModEditor
 
                 XmlNode root = doc.SelectSingleNode("root/windowMan");
                 Type type = typeof(SANpcArgDataWindowMan);
-                FieldInfo[] fields = type.GetFields();
                 LoadFieldInfo(type, root, this);
                 // Windows keep file order; winNo is not checked for duplicates.
                 foreach (XmlNode node in root.SelectNodes("win"))
@@ -196,7 +195,7 @@ namespace SAModEditor
                     win.Add(w);
                 }
             }
-            catch(Exception msg)
+            catch (Exception)
             {
                 throw;
             }

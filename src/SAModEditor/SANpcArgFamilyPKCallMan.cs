@@ -89,7 +89,6 @@ namespace SAModEditor
                 xml.Load(path);
                 XmlNode node = xml.SelectSingleNode("root/fmPKCallMan");
                 Type t = typeof(SANpcArgFamilyPKCallMan);
-                var fis = t.GetFields();
                 LoadFieldInfo(t, node, this);
                 XmlNode e = node.SelectSingleNode("warp");
                 // Once the warp element exists, all three of map, x and y must be present.

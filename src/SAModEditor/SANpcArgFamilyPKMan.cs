@@ -82,7 +82,6 @@ namespace SAModEditor
                 xml.Load(path);
                 XmlNode node = xml.SelectSingleNode("root/fmPKMan");
                 Type t = typeof(SANpcArgFamilyPKMan);
-                var fis = t.GetFields();
                 LoadFieldInfo(t, node, this);
                 // If the warp element is present, all of map, x and y are required. A missing one
                 // throws, and the catch stops the load at that point.

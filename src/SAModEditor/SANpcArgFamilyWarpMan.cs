@@ -138,7 +138,6 @@ namespace SAModEditor
                 xml.Load(path);
                 XmlNode node = xml.SelectSingleNode("root/fmWarpMan");
                 Type t = typeof(SANpcArgFamilyWarpMan);
-                var fis = t.GetFields();
                 LoadFieldInfo(t, node, this);
                 XmlNode e = node.SelectSingleNode("warp0");
                 // If warp0 is present, it needs all three attributes. A missing one throws, and

@@ -1069,7 +1069,6 @@ namespace SAModEditor
 
                 XmlNode node = doc.SelectSingleNode("root/petSkill");
                 Type type = typeof(SANpcArgDataFreePetSkill);
-                System.Reflection.FieldInfo[] fields = type.GetFields();
 
                 LoadFieldInfo(type, node, this);
 
@@ -1160,7 +1159,6 @@ namespace SAModEditor
 
                 XmlNode node = doc.SelectSingleNode("root/petSkillShop");
                 Type type = typeof(SANpcArgDataPetSkill);
-                System.Reflection.FieldInfo[] fields = type.GetFields();
 
                 LoadFieldInfo(type, node, this);
 

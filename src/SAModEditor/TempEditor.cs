@@ -63,7 +63,6 @@ namespace SAModEditor
                 XmlNode xmlDay = xmlDoc.SelectSingleNode("root/janken");
 
                 System.Type t = typeof(SANpcArgDataJanKen);
-                FieldInfo[] fi = t.GetFields();
 
                 // Fills the public fields of this instance from the attributes of the janken
                 // element.
@@ -82,7 +81,7 @@ namespace SAModEditor
                     GameDefine.ParseShort(xmlWarp.Attributes["y"].Value, out warp.y);
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -158,11 +157,10 @@ namespace SAModEditor
                 XmlNode xmlDate = xmlDoc.SelectSingleNode("root/timeMan");
 
                 System.Type t = typeof(SANpcArgDataTimeMan);
-                FieldInfo[] fi = t.GetFields();
 
                 LoadFieldInfo(t, xmlDate, this);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -250,11 +248,10 @@ namespace SAModEditor
                 XmlNode xmlArea = xmlDoc.SelectSingleNode("root/scheduleMan");
 
                 System.Type t = typeof(SANpcArgDataScheduleMan);
-                FieldInfo[] fi = t.GetFields();
 
                 LoadFieldInfo(t, xmlArea, this);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -618,11 +615,10 @@ namespace SAModEditor
                 XmlNode xmlPetShop = xmlDoc.SelectSingleNode("root/petShop");
 
                 System.Type t = typeof(SANpcArgDataPetShop);
-                FieldInfo[] fi = t.GetFields();
 
                 LoadFieldInfo(t, xmlPetShop, this);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -702,7 +698,6 @@ namespace SAModEditor
                 XmlNode xmlPetShop = xmlDoc.SelectSingleNode("root/petShop");
 
                 System.Type t = typeof(SANpcArgDataPetRace);
-                FieldInfo[] fi = t.GetFields();
 
                 LoadFieldInfo(t, xmlPetShop, this);
 
@@ -720,7 +715,7 @@ namespace SAModEditor
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -812,11 +807,10 @@ namespace SAModEditor
                 XmlNode xmlPKCall = xmlDoc.SelectSingleNode("root/pkCall");
 
                 System.Type t = typeof(SANpcArgDataPKCall);
-                FieldInfo[] fi = t.GetFields();
 
                 LoadFieldInfo(t, xmlPKCall, this);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -947,7 +941,6 @@ namespace SAModEditor
                 XmlNode xmlPK = xmlDoc.SelectSingleNode("root/pkWarp");
 
                 System.Type t = typeof(SANpcArgDataPKWarp);
-                FieldInfo[] fi = t.GetFields();
 
                 LoadFieldInfo(t, xmlPK, this);
 
@@ -960,7 +953,7 @@ namespace SAModEditor
                 GameDefine.ParseShort(xmlPK.Attributes["x1"].Value, out warp2.x);
                 GameDefine.ParseShort(xmlPK.Attributes["y1"].Value, out warp2.y);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -1046,7 +1039,6 @@ namespace SAModEditor
                 XmlNode xmlPK = xmlDoc.SelectSingleNode("root/pk");
 
                 System.Type t = typeof(SANpcArgDataPK);
-                FieldInfo[] fi = t.GetFields();
 
                 LoadFieldInfo(t, xmlPK, this);
 
@@ -1056,7 +1048,7 @@ namespace SAModEditor
                 GameDefine.ParseShort(xmlPK.Attributes["x"].Value, out warp.x);
                 GameDefine.ParseShort(xmlPK.Attributes["y"].Value, out warp.y);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -1106,11 +1098,10 @@ namespace SAModEditor
                 XmlNode xmlPK = xmlDoc.SelectSingleNode("root/man");
 
                 System.Type t = typeof(SANpcArgDataMan);
-                FieldInfo[] fi = t.GetFields();
 
                 LoadFieldInfo(t, xmlPK, this);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -1169,11 +1160,10 @@ namespace SAModEditor
                 XmlNode xmlNewNpc = xmlDoc.SelectSingleNode("root/newNpcMan");
 
                 System.Type t = typeof(SANpcArgDataNewNpcMan);
-                FieldInfo[] fi = t.GetFields();
 
                 LoadFieldInfo(t, xmlNewNpc, this);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -1242,11 +1232,10 @@ namespace SAModEditor
                 XmlNode xmlPetFusion = xmlDoc.SelectSingleNode("root/petFusion");
 
                 System.Type t = typeof(SANpcArgDataPetFusion);
-                FieldInfo[] fi = t.GetFields();
 
                 LoadFieldInfo(t, xmlPetFusion, this);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
