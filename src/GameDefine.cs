@@ -52,8 +52,8 @@ internal class GameDefine
 	/// </summary>
 	public static void LoadRes(string path, loadCallback cb)
 	{
-		byte[] obj = GameDefine.ReadFile(path);
-		cb(obj, obj == null);
+		byte[] bytes = GameDefine.ReadFile(path);
+		cb(bytes, bytes == null);
 	}
 
 	/// <summary>
@@ -62,9 +62,8 @@ internal class GameDefine
 	/// </summary>
 	public static byte[] ReadFile(string path)
 	{
-		bool flag = !File.Exists(path);
 		byte[] result;
-		if (flag)
+		if (!File.Exists(path))
 		{
 			result = null;
 		}
@@ -80,12 +79,12 @@ internal class GameDefine
 				result = null;
 				return result;
 			}
-			int num = (int)fileStream.Length;
-			byte[] array = new byte[num];
-			fileStream.Read(array, 0, num);
+			int length = (int)fileStream.Length;
+			byte[] bytes = new byte[length];
+			fileStream.Read(bytes, 0, length);
 			fileStream.Close();
 			fileStream.Dispose();
-			result = array;
+			result = bytes;
 		}
 		return result;
 	}
@@ -95,9 +94,8 @@ internal class GameDefine
 	/// </summary>
 	public static byte[] ReadFile(string path, int pos, int len)
 	{
-		bool flag = !File.Exists(path);
 		byte[] result;
-		if (flag)
+		if (!File.Exists(path))
 		{
 			result = null;
 		}
@@ -113,26 +111,24 @@ internal class GameDefine
 				result = null;
 				return result;
 			}
-			int num = (int)fileStream.Length;
+			int length = (int)fileStream.Length;
 			// A pos of zero, a negative pos or a pos at or past the end leaves the stream at
 			// offset 0.
-			bool flag2 = pos > 0 && pos < num;
-			if (flag2)
+			if (pos > 0 && pos < length)
 			{
-				fileStream.Seek((long)pos, SeekOrigin.Begin);
+				fileStream.Seek(pos, SeekOrigin.Begin);
 			}
 			// A len of zero or less means the file length, so a nonzero pos with len 0 always
 			// fails the bounds check. For a 100-byte file, pos 40 and len 0 give 140 > 100, so the
 			// result is null. pos 40 and len 60 read bytes 40 to 99.
-			int num2 = (len > 0) ? len : num;
-			bool flag3 = num2 + pos <= num;
-			if (flag3)
+			int count = (len > 0) ? len : length;
+			if (count + pos <= length)
 			{
-				byte[] array = new byte[num2];
-				fileStream.Read(array, 0, num2);
+				byte[] bytes = new byte[count];
+				fileStream.Read(bytes, 0, count);
 				fileStream.Close();
 				fileStream.Dispose();
-				result = array;
+				result = bytes;
 			}
 			else
 			{
@@ -150,15 +146,13 @@ internal class GameDefine
 	public static bool ParseShort(string str, out short s)
 	{
 		s = 0;
-		bool flag = str == null || str == "";
-		return !flag && short.TryParse(str, out s);
+		return !string.IsNullOrEmpty(str) && short.TryParse(str, out s);
 	}
 
 	public static bool ParseUShort(string str, out ushort s)
 	{
 		s = 0;
-		bool flag = str == null || str == "";
-		return !flag && ushort.TryParse(str, out s);
+		return !string.IsNullOrEmpty(str) && ushort.TryParse(str, out s);
 	}
 
 	/// <summary>
@@ -167,23 +161,21 @@ internal class GameDefine
 	public static bool ParseByte(string str, out byte b)
 	{
 		b = 0;
-		bool flag = str == null || str == "";
 		bool result;
-		if (flag)
+		if (string.IsNullOrEmpty(str))
 		{
 			result = false;
 		}
 		else
 		{
-			uint num = 0u;
-			bool flag2 = !uint.TryParse(str, out num) || num > 255u;
-			if (flag2)
+			uint value = 0u;
+			if (!uint.TryParse(str, out value) || value > 255u)
 			{
 				result = false;
 			}
 			else
 			{
-				b = (byte)num;
+				b = (byte)value;
 				result = true;
 			}
 		}
@@ -196,23 +188,21 @@ internal class GameDefine
 	public static bool ParseSByte(string str, out sbyte b)
 	{
 		b = 0;
-		bool flag = str == null || str == "";
 		bool result;
-		if (flag)
+		if (string.IsNullOrEmpty(str))
 		{
 			result = false;
 		}
 		else
 		{
-			int num = 0;
-			bool flag2 = !int.TryParse(str, out num) || num > 127 || num < -128;
-			if (flag2)
+			int value = 0;
+			if (!int.TryParse(str, out value) || value > 127 || value < -128)
 			{
 				result = false;
 			}
 			else
 			{
-				b = (sbyte)num;
+				b = (sbyte)value;
 				result = true;
 			}
 		}
@@ -222,30 +212,26 @@ internal class GameDefine
 	public static bool ParseInt(string str, out int n)
 	{
 		n = 0;
-		bool flag = str == null || str == "";
-		return !flag && int.TryParse(str, out n);
+		return !string.IsNullOrEmpty(str) && int.TryParse(str, out n);
 	}
 
 	public static bool ParseFloat(string str, out float n)
 	{
 		n = 0f;
-		bool flag = str == null || str == "";
-		return !flag && float.TryParse(str, out n);
+		return !string.IsNullOrEmpty(str) && float.TryParse(str, out n);
 	}
 
 	public static bool ParseUInt(string str, out uint n)
 	{
 		n = 0u;
-		bool flag = str == null || str == "";
-		return !flag && uint.TryParse(str, out n);
+		return !string.IsNullOrEmpty(str) && uint.TryParse(str, out n);
 	}
 
 	public static bool ParseString(string str, out string n)
 	{
 		n = "";
-		bool flag = str == null || str == "";
 		bool result;
-		if (flag)
+		if (string.IsNullOrEmpty(str))
 		{
 			result = false;
 		}

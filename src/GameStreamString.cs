@@ -25,17 +25,17 @@ public class GameStreamString
 		{
 			// A single Read of up to 10240 bytes. Only the bytes read are decoded, so a failed
 			// read returns "".
-			byte[] array = new byte[10240];
-			int num = 0;
+			byte[] buffer = new byte[10240];
+			int count = 0;
 			try
 			{
-				num = this.ioStream.Read(array, 0, 10240);
+				count = this.ioStream.Read(buffer, 0, buffer.Length);
 				this.ioStream.Flush();
 			}
 			catch (Exception)
 			{
 			}
-			result = this.streamEncoding.GetString(array, 0, num);
+			result = this.streamEncoding.GetString(buffer, 0, count);
 		}
 		return result;
 	}
@@ -53,17 +53,17 @@ public class GameStreamString
 		else
 		{
 			byte[] bytes = this.streamEncoding.GetBytes(outString);
-			int num = bytes.Length;
+			int count = bytes.Length;
 			try
 			{
-				this.ioStream.Write(bytes, 0, num);
+				this.ioStream.Write(bytes, 0, count);
 				this.ioStream.Flush();
 			}
 			catch (Exception)
 			{
-				num = 0;
+				count = 0;
 			}
-			result = num;
+			result = count;
 		}
 		return result;
 	}

@@ -51,12 +51,11 @@ public static class Localization
 		try
 		{
 			FileStream fileStream = System.IO.File.Open(path, FileMode.Open, FileAccess.ReadWrite);
-			byte[] array = new byte[fileStream.Length];
-			fileStream.Read(array, 0, (int)fileStream.Length);
+			byte[] bytes = new byte[fileStream.Length];
+			fileStream.Read(bytes, 0, (int)fileStream.Length);
 			fileStream.Close();
 			fileStream.Dispose();
-			bool flag = Localization.LoadCSV2(array);
-			result = flag;
+			result = Localization.LoadCSV2(bytes);
 		}
 		catch (Exception)
 		{
@@ -74,12 +73,11 @@ public static class Localization
 		try
 		{
 			FileStream fileStream = System.IO.File.Open("./Localization.txt", FileMode.Open, FileAccess.ReadWrite);
-			byte[] array = new byte[fileStream.Length];
-			fileStream.Read(array, 0, (int)fileStream.Length);
+			byte[] bytes = new byte[fileStream.Length];
+			fileStream.Read(bytes, 0, (int)fileStream.Length);
 			fileStream.Close();
 			fileStream.Dispose();
-			bool flag = Localization.LoadCSV(array);
-			result = flag;
+			result = Localization.LoadCSV(bytes);
 		}
 		catch (Exception)
 		{
@@ -93,8 +91,7 @@ public static class Localization
 		bool result;
 		if (!string.IsNullOrEmpty(value))
 		{
-			bool flag = !Localization.LoadDictionary();
-			if (flag)
+			if (!Localization.LoadDictionary())
 			{
 				result = false;
 			}
@@ -113,45 +110,41 @@ public static class Localization
 
 	private static bool LoadCSV2(byte[] bytes)
 	{
-		bool flag = bytes == null;
 		bool result;
-		if (flag)
+		if (bytes == null)
 		{
 			result = false;
 		}
 		else
 		{
 			ByteReader byteReader = new ByteReader(bytes);
-			BetterList<string> betterList = byteReader.ReadCSV();
+			BetterList<string> header = byteReader.ReadCSV();
 			// The header needs KEY plus at least one language column.
-			bool flag2 = betterList.size < 2;
-			if (flag2)
+			if (header.size < 2)
 			{
 				result = false;
 			}
 			else
 			{
 				// Dropping KEY makes header index i the index of cell i + 1 in each row.
-				betterList.RemoveAt(0);
-				Dictionary<string, int> dictionary = new Dictionary<string, int>();
+				header.RemoveAt(0);
+				Dictionary<string, int> languageIndices = new Dictionary<string, int>();
 				for (int i = 0; i < Localization.languages.Length; i++)
 				{
-					dictionary.Add(Localization.languages[i], i);
+					languageIndices.Add(Localization.languages[i], i);
 				}
 				for (;;)
 				{
-					BetterList<string> betterList2 = byteReader.ReadCSV();
+					BetterList<string> row = byteReader.ReadCSV();
 					// Reading stops at the first empty row or end of data, and rows with an empty
 					// key are skipped.
-					bool flag3 = betterList2 == null || betterList2.size == 0;
-					if (flag3)
+					if (row == null || row.size == 0)
 					{
 						break;
 					}
-					bool flag4 = !string.IsNullOrEmpty(betterList2[0]);
-					if (flag4)
+					if (!string.IsNullOrEmpty(row[0]))
 					{
-						Localization.AddCSV(betterList2, betterList, dictionary);
+						Localization.AddCSV(row, header, languageIndices);
 					}
 				}
 				result = true;
@@ -162,72 +155,66 @@ public static class Localization
 
 	private static bool HasLanguage(string languageName)
 	{
-		int num = 0;
-		int num2 = Localization.languages.Length;
-		while (num < num2)
+		int i = 0;
+		int count = Localization.languages.Length;
+		while (i < count)
 		{
-			bool flag = Localization.languages[num] == languageName;
-			if (flag)
+			if (Localization.languages[i] == languageName)
 			{
 				return true;
 			}
-			num++;
+			i++;
 		}
 		return false;
 	}
 
 	private static bool LoadCSV(byte[] bytes)
 	{
-		bool flag = bytes == null;
 		bool result;
-		if (flag)
+		if (bytes == null)
 		{
 			result = false;
 		}
 		else
 		{
 			ByteReader byteReader = new ByteReader(bytes);
-			BetterList<string> betterList = byteReader.ReadCSV();
-			bool flag2 = betterList.size < 2;
-			if (flag2)
+			BetterList<string> header = byteReader.ReadCSV();
+			if (header.size < 2)
 			{
 				result = false;
 			}
 			else
 			{
-				betterList.RemoveAt(0);
+				header.RemoveAt(0);
 				// LoadCSV replaces the whole table. LoadCSV2 only overwrites the keys it reads.
 				Localization.dictionary.Clear();
-				Localization.languages = new string[betterList.size];
+				Localization.languages = new string[header.size];
 				int i = 0;
-				while (i < betterList.size)
+				while (i < header.size)
 				{
-					Localization.languages[i] = betterList[i];
-					bool flag3 = Localization.languages[i] == Localization.Language;
-					if (flag3)
+					Localization.languages[i] = header[i];
+					if (Localization.languages[i] == Localization.Language)
 					{
 						Localization.languageIndex = i;
 					}
 					i++;
 				}
-				Dictionary<string, int> dictionary = new Dictionary<string, int>();
+				Dictionary<string, int> languageIndices = new Dictionary<string, int>();
 				// A language name repeated in the header makes Dictionary.Add throw.
 				for (int j = 0; j < Localization.languages.Length; j++)
 				{
-					dictionary.Add(Localization.languages[j], j);
+					languageIndices.Add(Localization.languages[j], j);
 				}
 				for (;;)
 				{
-					BetterList<string> betterList2 = byteReader.ReadCSV();
-					bool flag4 = betterList2 == null || betterList2.size == 0;
-					if (flag4)
+					BetterList<string> row = byteReader.ReadCSV();
+					if (row == null || row.size == 0)
 					{
 						break;
 					}
-					bool flag5 = !string.IsNullOrEmpty(betterList2[0]);
-					if (flag5)
+					if (!string.IsNullOrEmpty(row[0]))
 					{
-						Localization.AddCSV(betterList2, betterList, dictionary);
+						Localization.AddCSV(row, header, languageIndices);
 					}
 				}
 				result = true;
@@ -241,24 +228,21 @@ public static class Localization
 	/// </summary>
 	private static void AddCSV(BetterList<string> newValues, BetterList<string> header, Dictionary<string, int> languageIndices)
 	{
-		bool flag = newValues.size < 2;
-		if (!flag)
+		if (newValues.size >= 2)
 		{
-			string text = newValues[0];
-			bool flag2 = string.IsNullOrEmpty(text);
-			if (!flag2)
+			string key = newValues[0];
+			if (!string.IsNullOrEmpty(key))
 			{
 				List<string> list = Localization.ExtractStrings(newValues, header, languageIndices);
-				bool flag3 = Localization.dictionary.ContainsKey(text);
-				if (flag3)
+				if (Localization.dictionary.ContainsKey(key))
 				{
-					Localization.dictionary[text] = list;
+					Localization.dictionary[key] = list;
 				}
 				else
 				{
 					try
 					{
-						Localization.dictionary.Add(text, list);
+						Localization.dictionary.Add(key, list);
 					}
 					catch (Exception)
 					{
@@ -297,26 +281,24 @@ public static class Localization
 		// Reset first, so an empty table or an unknown name leaves Get returning keys as-is and
 		// Set doing nothing.
 		Localization.languageIndex = -1;
-		bool flag = Localization.dictionary.Count == 0;
 		bool result;
-		if (flag)
+		if (Localization.dictionary.Count == 0)
 		{
 			result = false;
 		}
 		else
 		{
-			int num = 0;
-			int num2 = Localization.languages.Length;
-			while (num < num2)
+			int i = 0;
+			int count = Localization.languages.Length;
+			while (i < count)
 			{
-				bool flag2 = Localization.languages[num] == language;
-				if (flag2)
+				if (Localization.languages[i] == language)
 				{
-					Localization.languageIndex = num;
+					Localization.languageIndex = i;
 					Localization.language = language;
 					return true;
 				}
-				num++;
+				i++;
 			}
 			result = false;
 		}
@@ -335,12 +317,12 @@ public static class Localization
 			text = text + "," + Localization.Quote(Localization.languages[i]);
 		}
 		text += "\r\n";
-		foreach (KeyValuePair<string, List<string>> keyValuePair in Localization.dictionary)
+		foreach (KeyValuePair<string, List<string>> entry in Localization.dictionary)
 		{
-			text += Localization.Quote(keyValuePair.Key);
-			for (int j = 0; j < keyValuePair.Value.Count; j++)
+			text += Localization.Quote(entry.Key);
+			for (int j = 0; j < entry.Value.Count; j++)
 			{
-				text = text + "," + Localization.Quote(keyValuePair.Value[j]);
+				text = text + "," + Localization.Quote(entry.Value[j]);
 			}
 			text += "\r\n";
 		}
@@ -361,12 +343,10 @@ public static class Localization
 	/// </summary>
 	public static void Set(string key, string value)
 	{
-		bool flag = Localization.languageIndex != -1;
-		if (flag)
+		if (Localization.languageIndex != -1)
 		{
 			List<string> list;
-			bool flag2 = !Localization.dictionary.TryGetValue(key, out list);
-			if (flag2)
+			if (!Localization.dictionary.TryGetValue(key, out list))
 			{
 				list = new List<string>();
 				for (int i = 0; i < Localization.languages.Length; i++)
@@ -375,8 +355,7 @@ public static class Localization
 				}
 				Localization.dictionary.Add(key, list);
 			}
-			bool flag3 = Localization.languageIndex < list.Count;
-			if (flag3)
+			if (Localization.languageIndex < list.Count)
 			{
 				list[Localization.languageIndex] = value;
 			}
@@ -389,27 +368,22 @@ public static class Localization
 	/// </summary>
 	public static string Get(string key)
 	{
-		bool flag = string.IsNullOrEmpty(key);
 		string result;
-		if (flag)
+		if (string.IsNullOrEmpty(key))
 		{
 			result = "";
 		}
 		else
 		{
-			bool flag2 = Localization.languageIndex != -1;
-			if (flag2)
+			if (Localization.languageIndex != -1)
 			{
 				List<string> list;
-				bool flag3 = Localization.dictionary.TryGetValue(key, out list);
-				if (flag3)
+				if (Localization.dictionary.TryGetValue(key, out list))
 				{
-					bool flag4 = Localization.languageIndex < list.Count;
-					if (flag4)
+					if (Localization.languageIndex < list.Count)
 					{
 						string text = list[Localization.languageIndex];
-						bool flag5 = string.IsNullOrEmpty(text);
-						if (flag5)
+						if (string.IsNullOrEmpty(text))
 						{
 							text = list[0];
 						}

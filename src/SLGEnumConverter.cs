@@ -35,9 +35,8 @@ public class SLGEnumConverter : EnumConverter
 			return value.ToString();
 		}
 		DescriptionAttribute descriptionAttribute = (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute));
-		bool flag = descriptionAttribute != null;
 		string result;
-		if (flag)
+		if (descriptionAttribute != null)
 		{
 			result = descriptionAttribute.Description;
 		}
@@ -61,8 +60,7 @@ public class SLGEnumConverter : EnumConverter
 		foreach (FieldInfo field in this.enumType.GetFields())
 		{
 			DescriptionAttribute descriptionAttribute = (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute));
-			bool flag = descriptionAttribute != null && (string)value == descriptionAttribute.Description;
-			if (flag)
+			if (descriptionAttribute != null && (string)value == descriptionAttribute.Description)
 			{
 				return Enum.Parse(this.enumType, field.Name);
 			}

@@ -11,8 +11,7 @@ public abstract class SingletonNew<T> where T : new()
 	{
 		get
 		{
-			bool flag = (object)SingletonNew<T>.instance == null;
-			if (flag)
+			if (SingletonNew<T>.instance == null)
 			{
 				SingletonNew<T>.instance = Activator.CreateInstance<T>();
 			}

@@ -501,8 +501,7 @@ namespace SAModEditor
 			int i = 0;
 			while (i < list.Count)
 			{
-				bool flag = (list[i] as SAEnemy).id == num;
-				if (flag)
+				if ((list[i] as SAEnemy).id == num)
 				{
 					num++;
 					i = 0;
