@@ -4,7 +4,6 @@ using System.Xml;
 
 namespace SAModEditor
 {
-	#region your code
 	/// <summary>
 	/// 新的传送任务事件
 	/// </summary>
@@ -319,78 +318,78 @@ namespace SAModEditor
 				}
 			}
 			{
-				var tempValue = node.SelectSingleNode("addItem");
-				if (tempValue != null)
+				var addItemNode = node.SelectSingleNode("addItem");
+				if (addItemNode != null)
 				{
 					// Indexed attributes i0 to i31 are read, and past them as many as the element
 					// has attributes, so a longer saved list is read back whole. A gap in the
 					// numbering is skipped, not treated as the end.
-					for (int i = 0; i < Math.Max(32, tempValue.Attributes.Count); i++)
+					for (int i = 0; i < Math.Max(32, addItemNode.Attributes.Count); i++)
 					{
-						if (tempValue.Attributes[("i" + i.ToString())] != null)
+						if (addItemNode.Attributes[("i" + i.ToString())] != null)
 						{
 							int value = 0;
-							GameDefine.ParseInt(tempValue.Attributes[("i" + i.ToString())].Value, out value);
+							GameDefine.ParseInt(addItemNode.Attributes[("i" + i.ToString())].Value, out value);
 							addItem.Add(value);
 						}
 					}
 				}
-				var tempValue1 = node.SelectSingleNode("getRandItem");
-				if (tempValue1 != null)
+				var getRandItemNode = node.SelectSingleNode("getRandItem");
+				if (getRandItemNode != null)
 				{
 					// Each random item is stored as a pair of attributes with the same index: i
 					// for the item ID and n for the count. For example, i0="100" n0="5".
-					for (int i = 0; i < Math.Max(32, tempValue1.Attributes.Count); i++)
+					for (int i = 0; i < Math.Max(32, getRandItemNode.Attributes.Count); i++)
 					{
-						if (tempValue1.Attributes[("i" + i.ToString())] != null)
+						if (getRandItemNode.Attributes[("i" + i.ToString())] != null)
 						{
 							SANpcItem newItem = new SANpcItem();
-							GameDefine.ParseInt(tempValue1.Attributes[("i" + i.ToString())].Value, out newItem.itemID);
-							GameDefine.ParseInt(tempValue1.Attributes[("n" + i.ToString())].Value, out newItem.itemNum);
+							GameDefine.ParseInt(getRandItemNode.Attributes[("i" + i.ToString())].Value, out newItem.itemID);
+							GameDefine.ParseInt(getRandItemNode.Attributes[("n" + i.ToString())].Value, out newItem.itemNum);
 							getRandItem.Add(newItem);
 						}
 					}
 				}
-				var tempValue2 = node.SelectSingleNode("delItem");
-				if (tempValue2 != null)
+				var delItemNode = node.SelectSingleNode("delItem");
+				if (delItemNode != null)
 				{
-					for (int i = 0; i < Math.Max(32, tempValue2.Attributes.Count); i++)
+					for (int i = 0; i < Math.Max(32, delItemNode.Attributes.Count); i++)
 					{
-						if (tempValue2.Attributes[("i" + i.ToString())] != null)
+						if (delItemNode.Attributes[("i" + i.ToString())] != null)
 						{
 							SANpcItem newItem = new SANpcItem();
-							GameDefine.ParseInt(tempValue2.Attributes[("i" + i.ToString())].Value, out newItem.itemID);
-							GameDefine.ParseInt(tempValue2.Attributes[("n" + i.ToString())].Value, out newItem.itemNum);
+							GameDefine.ParseInt(delItemNode.Attributes[("i" + i.ToString())].Value, out newItem.itemID);
+							GameDefine.ParseInt(delItemNode.Attributes[("n" + i.ToString())].Value, out newItem.itemNum);
 							delItem.Add(newItem);
 						}
 					}
 				}
-				var tempValue3 = node.SelectSingleNode("floor");
-				if (tempValue3 != null)
+				var floorNode = node.SelectSingleNode("floor");
+				if (floorNode != null)
 				{
-					for (int i = 0; i < Math.Max(32, tempValue3.Attributes.Count); i++)
+					for (int i = 0; i < Math.Max(32, floorNode.Attributes.Count); i++)
 					{
-						if (tempValue3.Attributes[("f" + i.ToString())] != null)
+						if (floorNode.Attributes[("f" + i.ToString())] != null)
 						{
 							int value = 0;
-							GameDefine.ParseInt(tempValue3.Attributes[("f" + i.ToString())].Value, out value);
+							GameDefine.ParseInt(floorNode.Attributes[("f" + i.ToString())].Value, out value);
 							floor.Add(value);
 						}
 					}
 				}
-				var tempValue4 = node.SelectSingleNode("npcPoint");
-				if (tempValue4 != null)
+				var npcPointNode = node.SelectSingleNode("npcPoint");
+				if (npcPointNode != null)
 				{
 					// A point is three attributes sharing one index, mapN, xN and yN. The presence
 					// of mapN alone decides whether index N is read.
-					for (int i = 0; i < Math.Max(32, tempValue4.Attributes.Count); i++)
+					for (int i = 0; i < Math.Max(32, npcPointNode.Attributes.Count); i++)
 					{
-						if (tempValue4.Attributes[("map" + i.ToString())] != null)
+						if (npcPointNode.Attributes[("map" + i.ToString())] != null)
 						{
 							MapPos newItem = new MapPos();
-							GameDefine.ParseInt(tempValue4.Attributes[("map" + i.ToString())].Value, out newItem.mapID);
-							GameDefine.ParseShort(tempValue4.Attributes[("x" + i.ToString())].Value, out newItem.x);
-							GameDefine.ParseShort(tempValue4.Attributes[("y" + i.ToString())].Value, out newItem.y);
+							GameDefine.ParseInt(npcPointNode.Attributes[("map" + i.ToString())].Value, out newItem.mapID);
+							GameDefine.ParseShort(npcPointNode.Attributes[("x" + i.ToString())].Value, out newItem.x);
+							GameDefine.ParseShort(npcPointNode.Attributes[("y" + i.ToString())].Value, out newItem.y);
 							npcPoint.Add(newItem);
 						}
 					}
@@ -444,41 +443,41 @@ namespace SAModEditor
 				warpn.SetAttribute("y", warp.y.ToString());
 			}
 			{
-				var tempValue = doc.CreateElement("addItem");
-				xml.AppendChild(tempValue);
+				var addItemNode = doc.CreateElement("addItem");
+				xml.AppendChild(addItemNode);
 				// Attribute indices follow list order starting at 0. Load reads them back in index
 				// order, so the list order round-trips.
 				for (int i = 0; i < addItem.Count; i++)
 				{
-					tempValue.SetAttribute("i" + i.ToString(), addItem[i].ToString());
+					addItemNode.SetAttribute("i" + i.ToString(), addItem[i].ToString());
 				}
-				var tempValue1 = doc.CreateElement("getRandItem");
-				xml.AppendChild(tempValue1);
+				var getRandItemNode = doc.CreateElement("getRandItem");
+				xml.AppendChild(getRandItemNode);
 				for (int i = 0; i < getRandItem.Count; i++)
 				{
-					tempValue1.SetAttribute("i" + i.ToString(), getRandItem[i].itemID.ToString());
-					tempValue1.SetAttribute("n" + i.ToString(), getRandItem[i].itemNum.ToString());
+					getRandItemNode.SetAttribute("i" + i.ToString(), getRandItem[i].itemID.ToString());
+					getRandItemNode.SetAttribute("n" + i.ToString(), getRandItem[i].itemNum.ToString());
 				}
-				var tempValue2 = doc.CreateElement("delItem");
-				xml.AppendChild(tempValue2);
+				var delItemNode = doc.CreateElement("delItem");
+				xml.AppendChild(delItemNode);
 				for (int i = 0; i < delItem.Count; i++)
 				{
-					tempValue2.SetAttribute("i" + i.ToString(), delItem[i].itemID.ToString());
-					tempValue2.SetAttribute("n" + i.ToString(), delItem[i].itemNum.ToString());
+					delItemNode.SetAttribute("i" + i.ToString(), delItem[i].itemID.ToString());
+					delItemNode.SetAttribute("n" + i.ToString(), delItem[i].itemNum.ToString());
 				}
-				var tempValue3 = doc.CreateElement("floor");
-				xml.AppendChild(tempValue3);
+				var floorNode = doc.CreateElement("floor");
+				xml.AppendChild(floorNode);
 				for (int i = 0; i < floor.Count; i++)
 				{
-					tempValue3.SetAttribute("f" + i.ToString(), floor[i].ToString());
+					floorNode.SetAttribute("f" + i.ToString(), floor[i].ToString());
 				}
-				var tempValue4 = doc.CreateElement("npcPoint");
-				xml.AppendChild(tempValue4);
+				var npcPointNode = doc.CreateElement("npcPoint");
+				xml.AppendChild(npcPointNode);
 				for (int i = 0; i < npcPoint.Count; i++)
 				{
-					tempValue4.SetAttribute("map" + i.ToString(), npcPoint[i].mapID.ToString());
-					tempValue4.SetAttribute("x" + i.ToString(), npcPoint[i].x.ToString());
-					tempValue4.SetAttribute("y" + i.ToString(), npcPoint[i].y.ToString());
+					npcPointNode.SetAttribute("map" + i.ToString(), npcPoint[i].mapID.ToString());
+					npcPointNode.SetAttribute("x" + i.ToString(), npcPoint[i].x.ToString());
+					npcPointNode.SetAttribute("y" + i.ToString(), npcPoint[i].y.ToString());
 				}
 				// delPet writes its own attributes into the element before it is attached. Unlike
 				// the other children, it does not receive the document.
@@ -709,5 +708,4 @@ namespace SAModEditor
 		}
 		#endregion
 	}
-	#endregion
 }

@@ -226,20 +226,20 @@ namespace SAModEditor
                         getRandItem.Add(item);
                     }
 
-            XmlNode metNode = node.SelectSingleNode("getItem");
-            if (metNode != null)
+            XmlNode gimNode = node.SelectSingleNode("getItem");
+            if (gimNode != null)
             {
-                for (int i = 0; i < System.Math.Max(32, metNode.Attributes.Count); i++)
+                for (int i = 0; i < System.Math.Max(32, gimNode.Attributes.Count); i++)
                 {
                     // An "event" attribute on the getItem element stops all item reading, so such
                     // an element yields an empty getItem list.
-                    if (metNode.Attributes["event"] != null)
+                    if (gimNode.Attributes["event"] != null)
                         break;
-                    if (metNode.Attributes["i" + i] != null)
+                    if (gimNode.Attributes["i" + i] != null)
                     {
                         SANpcItem item = new SANpcItem();
-                        GameDefine.ParseInt(metNode.Attributes["i" + i].Value, out item.itemID);
-                        GameDefine.ParseInt(metNode.Attributes["n" + i].Value, out item.itemNum);
+                        GameDefine.ParseInt(gimNode.Attributes["i" + i].Value, out item.itemID);
+                        GameDefine.ParseInt(gimNode.Attributes["n" + i].Value, out item.itemNum);
                         getItem.Add(item);
                     }
                 }

@@ -48,10 +48,10 @@ namespace SAModEditor {
 				xmlDoc.Load(path);
 				XmlNode eventNode = xmlDoc.SelectSingleNode("root/gambleBank");
 
-				Type a = typeof(SANpcArgDataGambleBank);
+				Type type = typeof(SANpcArgDataGambleBank);
 				// Reflected fields are read before the list, so the list loop below only ever adds
 				// to gambleMsg.
-				LoadFieldInfo(a,eventNode,this);
+				LoadFieldInfo(type,eventNode,this);
 				// Indices 0..31 are probed, and past them up to the attribute count. A missing
 				// index is skipped, so gambleMsg0 and gambleMsg5 load as two adjacent entries.
 				for (int i = 0; i < Math.Max(32, eventNode.Attributes.Count); i++) {
@@ -188,8 +188,8 @@ namespace SAModEditor {
 				xmlDoc.Load(path);
 				XmlNode eventNode = xmlDoc.SelectSingleNode("root/gambleRun");
 
-				Type a = typeof(SANpcArgDataGambleRun);
-				LoadFieldInfo(a,eventNode,this);
+				Type type = typeof(SANpcArgDataGambleRun);
+				LoadFieldInfo(type,eventNode,this);
 			}catch(Exception){ throw; }
 		}
 	}
@@ -235,8 +235,8 @@ namespace SAModEditor {
 				xmlDoc.Load(path);
 				XmlNode eventNode = xmlDoc.SelectSingleNode("root/vip");
 
-				Type a = typeof(SAVIPArgData);
-				LoadFieldInfo(a,eventNode,this);
+				Type type = typeof(SAVIPArgData);
+				LoadFieldInfo(type,eventNode,this);
 			}catch(Exception){ throw; }
 		}
 	}
@@ -367,8 +367,8 @@ namespace SAModEditor {
 				// is missing, this throws, and the catch ends the load with nothing changed.
 				XmlNodeList events = eventNode.SelectNodes("change");
 
-				Type a = typeof(SANpcArgDataItemChange);
-				LoadFieldInfo(a,eventNode,this);
+				Type type = typeof(SANpcArgDataItemChange);
+				LoadFieldInfo(type,eventNode,this);
 
 				foreach(XmlNode c in events) {
 					SANpcArgDataChange cC = new SANpcArgDataChange();
@@ -481,8 +481,8 @@ namespace SAModEditor {
 				xmlDoc.Load(path);
 				XmlNode eventNode = xmlDoc.SelectSingleNode("root/professionShop");
 
-				Type a = typeof(SANpcArgDataProfessionShop);
-				LoadFieldInfo(a,eventNode,this);
+				Type type = typeof(SANpcArgDataProfessionShop);
+				LoadFieldInfo(type,eventNode,this);
 
 				XmlNode eventSkill = xmlDoc.SelectSingleNode("root/professionShop/skill");
 				XmlNode eventTrans = xmlDoc.SelectSingleNode("root/professionShop/trans");
@@ -644,8 +644,8 @@ namespace SAModEditor {
 				xmlDoc.Load(path);
 				XmlNode eventNode = xmlDoc.SelectSingleNode("root/airplane");
 
-				Type a = typeof(SANpcArgDataAirplane);
-				LoadFieldInfo(a,eventNode,this);
+				Type type = typeof(SANpcArgDataAirplane);
+				LoadFieldInfo(type,eventNode,this);
 
 				XmlNode eventRoute = xmlDoc.SelectSingleNode("root/airplane/route");
 				XmlNode eventDeniedItem = xmlDoc.SelectSingleNode("root/airplane/deniedItem");

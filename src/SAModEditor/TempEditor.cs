@@ -60,13 +60,13 @@ namespace SAModEditor
                 xmlDoc.Load(path);
 
                 // The element path must match the one Save writes, root/janken.
-                XmlNode xmlDay = xmlDoc.SelectSingleNode("root/janken");
+                XmlNode xmlJanKen = xmlDoc.SelectSingleNode("root/janken");
 
                 System.Type t = typeof(SANpcArgDataJanKen);
 
                 // Fills the public fields of this instance from the attributes of the janken
                 // element.
-                LoadFieldInfo(t, xmlDay, this);
+                LoadFieldInfo(t, xmlJanKen, this);
 
                 XmlNode xmlWarp = xmlDoc.SelectSingleNode("root/winWarp");
 
@@ -136,10 +136,10 @@ namespace SAModEditor
             XmlElement elem = xmlDoc.CreateElement("root");
             xmlDoc.AppendChild(elem);
 
-            XmlElement xmlDate = xmlDoc.CreateElement("timeMan");
-            elem.AppendChild(xmlDate);
+            XmlElement xmlTimeMan = xmlDoc.CreateElement("timeMan");
+            elem.AppendChild(xmlTimeMan);
 
-            SaveFieldInfo(typeof(SANpcArgDataTimeMan), xmlDate, this, new SANpcArgDataTimeMan());
+            SaveFieldInfo(typeof(SANpcArgDataTimeMan), xmlTimeMan, this, new SANpcArgDataTimeMan());
 
             xmlDoc.Save(path);
         }
@@ -154,11 +154,11 @@ namespace SAModEditor
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.Load(path);
 
-                XmlNode xmlDate = xmlDoc.SelectSingleNode("root/timeMan");
+                XmlNode xmlTimeMan = xmlDoc.SelectSingleNode("root/timeMan");
 
                 System.Type t = typeof(SANpcArgDataTimeMan);
 
-                LoadFieldInfo(t, xmlDate, this);
+                LoadFieldInfo(t, xmlTimeMan, this);
             }
             catch (Exception)
             {
@@ -227,10 +227,10 @@ namespace SAModEditor
             XmlElement elem = xmlDoc.CreateElement("root");
             xmlDoc.AppendChild(elem);
 
-            XmlElement xmlArea = xmlDoc.CreateElement("scheduleMan");
-            elem.AppendChild(xmlArea);
+            XmlElement xmlScheduleMan = xmlDoc.CreateElement("scheduleMan");
+            elem.AppendChild(xmlScheduleMan);
 
-            SaveFieldInfo(typeof(SANpcArgDataScheduleMan), xmlArea, this, new SANpcArgDataScheduleMan());
+            SaveFieldInfo(typeof(SANpcArgDataScheduleMan), xmlScheduleMan, this, new SANpcArgDataScheduleMan());
 
             xmlDoc.Save(path);
         }
@@ -245,11 +245,11 @@ namespace SAModEditor
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.Load(path);
 
-                XmlNode xmlArea = xmlDoc.SelectSingleNode("root/scheduleMan");
+                XmlNode xmlScheduleMan = xmlDoc.SelectSingleNode("root/scheduleMan");
 
                 System.Type t = typeof(SANpcArgDataScheduleMan);
 
-                LoadFieldInfo(t, xmlArea, this);
+                LoadFieldInfo(t, xmlScheduleMan, this);
             }
             catch (Exception)
             {
@@ -1095,11 +1095,11 @@ namespace SAModEditor
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.Load(path);
 
-                XmlNode xmlPK = xmlDoc.SelectSingleNode("root/man");
+                XmlNode xmlMan = xmlDoc.SelectSingleNode("root/man");
 
                 System.Type t = typeof(SANpcArgDataMan);
 
-                LoadFieldInfo(t, xmlPK, this);
+                LoadFieldInfo(t, xmlMan, this);
             }
             catch (Exception)
             {
