@@ -55,7 +55,7 @@ public static class Localization
 			fileStream.Read(bytes, 0, (int)fileStream.Length);
 			fileStream.Close();
 			fileStream.Dispose();
-			result = Localization.LoadCSV2(bytes);
+			result = Localization.MergeCSV(bytes);
 		}
 		catch (Exception)
 		{
@@ -108,7 +108,7 @@ public static class Localization
 		return result;
 	}
 
-	private static bool LoadCSV2(byte[] bytes)
+	private static bool MergeCSV(byte[] bytes)
 	{
 		bool result;
 		if (bytes == null)
@@ -186,7 +186,7 @@ public static class Localization
 			else
 			{
 				header.RemoveAt(0);
-				// LoadCSV replaces the whole table. LoadCSV2 only overwrites the keys it reads.
+				// LoadCSV replaces the whole table. MergeCSV only overwrites the keys it reads.
 				Localization.dictionary.Clear();
 				Localization.languages = new string[header.size];
 				int i = 0;
